@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using MyControl;
 using System.Drawing;
-using Microsoft.Office.Core;
-using NS_LRPDButeFileEngine;
 
 namespace 钢筋检测分析软件
 {

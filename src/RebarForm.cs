@@ -1,5 +1,5 @@
 using zdOffset;
-using zdOffsetAll;
+using MyControl;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
