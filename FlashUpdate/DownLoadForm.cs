@@ -47,7 +47,14 @@ namespace FlashUpdate
             }
             progressBar1.Value = 100;
             this.Close();
-            Process.Start(path);
+            try
+            {
+                Process.Start(path);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("无法运行下载的程序：" + ex.Message, "软件更新", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }

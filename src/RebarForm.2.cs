@@ -26,8 +26,8 @@ namespace 钢筋检测分析软件
             // as a whole. Line, grid and profile ticks only reject a thick tick, not each other.
             int checkedNum2 = lineCheckedNum + gridCheckedNum + profCheckedNum;                     //扫描模式为2，
       
-            // Both sums above are taken before any counter is lowered below. The mode picked at
-            // the end therefore still counts a tick that was just refused in this call.
+            // The checks below use both sums as they stand; after a refusal lowers a counter they
+            // are taken again, so the mode picked at the end counts only the ticks that stay.
             if (count == 0)
             {
                 // The parent folder's Name identifies the scan type of the ticked record. A node
@@ -95,6 +95,7 @@ namespace 钢筋检测分析软件
                     }
                 }
 
+                checkedNum1 = norCheckedNum + gridCheckedNum + profCheckedNum + signalCheckedNum;
                 //判断扫描模式
                 if (checkedNum1 > 0)
                 {
@@ -175,6 +176,7 @@ namespace 钢筋检测分析软件
                     }
                 }
 
+                checkedNum2 = lineCheckedNum + gridCheckedNum + profCheckedNum;
                 //判断扫描模式
                 if (checkedNum2 > 0)
                 {
@@ -210,9 +212,7 @@ namespace 钢筋检测分析软件
         {
             int count = PublicData.listDataThick.Count + PublicData.listDataDiam.Count + PublicData.listDataLine.Count + PublicData.listDataGridC.Count + PublicData.listDataProfileC.Count + PublicData.listDataPlane.Count;
             int checkedNum1 = norCheckedNum + gridCheckedNum + profCheckedNum + signalCheckedNum; //扫描模式为1，
-            // Here the mode-7 sum includes thickness. The thick check below therefore fires on
-            // this folder's own earlier count as well.
-            int checkedNum2 = thickCheckedNum + lineCheckedNum + gridCheckedNum + profCheckedNum;  //扫描模式为2，
+            int checkedNum2 = lineCheckedNum + gridCheckedNum + profCheckedNum;  //扫描模式为2，
 
             if (count == 0)
             {
@@ -273,6 +273,7 @@ namespace 钢筋检测分析软件
                     }
                 }
             
+                checkedNum1 = norCheckedNum + gridCheckedNum + profCheckedNum + signalCheckedNum;
                 //判断扫描模式
                 if (checkedNum1 > 0)
                 {
@@ -348,6 +349,7 @@ namespace 钢筋检测分析软件
                     }
                 }
 
+                checkedNum2 = lineCheckedNum + gridCheckedNum + profCheckedNum;
                 //判断扫描模式
                 if (checkedNum2 > 0)
                 {

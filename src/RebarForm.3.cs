@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 using MyControl;
+using zdOffset;
 using System.Drawing;
 
 namespace 钢筋检测分析软件

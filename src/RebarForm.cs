@@ -261,7 +261,7 @@ namespace 钢筋检测分析软件
                 }
             }
             catch (Exception exp)
-            { return; }
+            { }
             tabPageYData.Parent = null;
             tabPageYImage.Parent = null;
             tabPageImage.Parent = null;
