@@ -232,7 +232,7 @@ namespace 钢筋检测分析软件
             this.MinimizeBox = false;
             this.Name = "AddComponent";
             this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "新增构件";
             this.ResumeLayout(false);
             this.PerformLayout();

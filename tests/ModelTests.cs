@@ -52,6 +52,50 @@ namespace 钢筋检测分析软件.Tests
         }
 
         [Fact]
+        public void DeviationDialogOkRejudgesTheShownRecord()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "offset-job.zdat");
+            File.Delete(path);
+            Defaults();
+            PublicData.listDataNormal.Clear();
+            DataNormal dn = new DataNormal();
+            dn.Name = "板0001";
+            dn.Type = "板";
+            dn.TestDate = DateTime.Now.ToString();
+            dn.SetThick = 25;
+            dn.PointList = new List<PointInfo>();
+            foreach (int thick in new[] { 25, 31 })
+            {
+                PointInfo pi = new PointInfo();
+                pi.Thick = thick;
+                dn.PointList.Add(pi);
+            }
+            PublicData.listDataNormal.Add(dn);
+            using (RebarForm form = new RebarForm())
+            {
+                PublicData.offsetDataPath = path;
+                PublicData.DoubleClickSptdFilePath = "";
+                form.Show();
+                TestUtil.Call(form, "ShowTreeViewData");
+                TextBox pass = TestUtil.Get<TextBox>(form, "txtPercentOfPass");
+                Assert.Equal("100.00%", pass.Text);
+                using (TestUtil.Answer(f => f is ModifyDeviation, f =>
+                {
+                    TestUtil.Get<NumericUpDown>(f, "numPositiveBan").Value = 3;
+                    TestUtil.Call(f, "btnOK_Click", f, EventArgs.Empty);
+                }))
+                {
+                    TestUtil.Call(form, "允许偏差ToolStripMenuItem_Click", form, EventArgs.Empty);
+                }
+                Assert.Equal("50.00%", pass.Text);
+                Assert.Equal(1, dn.NumPass);
+            }
+            File.Delete(path);
+            Defaults();
+            PublicData.listDataNormal.Clear();
+        }
+
+        [Fact]
         public void BaselineComparesEqualUntilAPointChanges()
         {
             PublicData.listDataNormal.Clear();

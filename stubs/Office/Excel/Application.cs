@@ -74,25 +74,6 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public int Count
-        {
-            get
-            {
-                return _list.Count;
-            }
-        }
-
-        /// <summary>
-        /// 1-based, as in Excel.
-        /// </summary>
-        public Workbook this[int index]
-        {
-            get
-            {
-                return _list[index - 1];
-            }
-        }
-
         /// <summary>
         /// A new workbook "BookN" holding one empty sheet "Sheet1".
         /// </summary>

@@ -8,9 +8,7 @@ namespace Microsoft.Office.Interop.Excel
     public enum XlHAlign
     {
         xlHAlignGeneral = 1,
-        xlHAlignLeft = -4131,
-        xlHAlignCenter = -4108,
-        xlHAlignRight = -4152
+        xlHAlignCenter = -4108
     }
 
     /// <summary>

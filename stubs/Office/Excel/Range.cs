@@ -24,7 +24,7 @@ namespace Microsoft.Office.Interop.Excel
             this.lastColumn = lastColumn;
         }
 
-        public int Row
+        internal int Row
         {
             get
             {
@@ -32,7 +32,7 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public int Column
+        internal int Column
         {
             get
             {

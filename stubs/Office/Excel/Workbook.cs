@@ -28,33 +28,11 @@ namespace Microsoft.Office.Interop.Excel
             _worksheets.Add();
         }
 
-        public string Name
-        {
-            get
-            {
-                return _name;
-            }
-
-            set
-            {
-                _name = value;
-                Changed();
-            }
-        }
-
         public Sheets Worksheets
         {
             get
             {
                 return _worksheets;
-            }
-        }
-
-        public Application Application
-        {
-            get
-            {
-                return _application;
             }
         }
 
@@ -94,7 +72,7 @@ namespace Microsoft.Office.Interop.Excel
     }
 
     /// <summary>
-    /// The worksheets of a workbook, by 1-based position or by name.
+    /// The worksheets of a workbook, by name.
     /// </summary>
     public class Sheets
     {
@@ -112,22 +90,6 @@ namespace Microsoft.Office.Interop.Excel
             get
             {
                 return _list;
-            }
-        }
-
-        public int Count
-        {
-            get
-            {
-                return _list.Count;
-            }
-        }
-
-        public Worksheet this[int index]
-        {
-            get
-            {
-                return _list[index - 1];
             }
         }
 

@@ -74,25 +74,6 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int Count
-        {
-            get
-            {
-                return _list.Count;
-            }
-        }
-
-        /// <summary>
-        /// 1-based, as in Word.
-        /// </summary>
-        public Document this[int index]
-        {
-            get
-            {
-                return _list[index - 1];
-            }
-        }
-
         /// <summary>
         /// A new document "DocumentN" holding one empty paragraph.
         /// </summary>

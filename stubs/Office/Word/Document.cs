@@ -32,14 +32,6 @@ namespace Microsoft.Office.Interop.Word
             paragraphs.Add(new Paragraph(this));
         }
 
-        public string Name
-        {
-            get
-            {
-                return _name;
-            }
-        }
-
         public Paragraphs Paragraphs
         {
             get
@@ -111,7 +103,7 @@ namespace Microsoft.Office.Interop.Word
     }
 
     /// <summary>
-    /// The paragraphs of a document, 1-based.
+    /// The paragraphs of a document.
     /// </summary>
     public class Paragraphs
     {
@@ -120,30 +112,6 @@ namespace Microsoft.Office.Interop.Word
         internal Paragraphs(List<Paragraph> list)
         {
             this.list = list;
-        }
-
-        public int Count
-        {
-            get
-            {
-                return list.Count;
-            }
-        }
-
-        public Paragraph this[int index]
-        {
-            get
-            {
-                return list[index - 1];
-            }
-        }
-
-        public Paragraph First
-        {
-            get
-            {
-                return list[0];
-            }
         }
 
         public Paragraph Last
@@ -162,7 +130,6 @@ namespace Microsoft.Office.Interop.Word
     {
         public Document Document;
         public string Text = "";
-        public string FontName;
         public float FontSize;
         public bool Bold;
 
@@ -171,7 +138,6 @@ namespace Microsoft.Office.Interop.Word
         public string Format()
         {
             List<string> parts = new List<string>();
-            if (FontName != null) parts.Add("font=" + FontName);
             if (FontSize != 0) parts.Add("size=" + FontSize);
             if (Bold) parts.Add("bold");
             return parts.Count == 0 ? "" : "\t[" + string.Join(" ", parts) + "]";
@@ -318,20 +284,6 @@ namespace Microsoft.Office.Interop.Word
         internal Font(TextBlock block)
         {
             this.block = block;
-        }
-
-        public string Name
-        {
-            get
-            {
-                return block.FontName;
-            }
-
-            set
-            {
-                block.FontName = value;
-                block.Document.Changed();
-            }
         }
 
         public float Size

@@ -8,7 +8,7 @@ using System.Text;
 namespace Microsoft.Office.Interop.Word
 {
     /// <summary>
-    /// The pictures of a document, 1-based in the order they were added.
+    /// The pictures of a document, numbered in the order they were added.
     /// </summary>
     public class InlineShapes
     {
@@ -18,22 +18,6 @@ namespace Microsoft.Office.Interop.Word
         internal InlineShapes(Document document)
         {
             this.document = document;
-        }
-
-        public int Count
-        {
-            get
-            {
-                return list.Count;
-            }
-        }
-
-        public InlineShape this[int index]
-        {
-            get
-            {
-                return list[index - 1];
-            }
         }
 
         /// <summary>
@@ -93,7 +77,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int Width
+        internal int Width
         {
             get
             {
@@ -101,7 +85,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int Height
+        internal int Height
         {
             get
             {

@@ -6,7 +6,7 @@ using System.Text;
 namespace Microsoft.Office.Interop.Word
 {
     /// <summary>
-    /// The tables of a document, 1-based in the order they were added.
+    /// The tables of a document, numbered in the order they were added.
     /// </summary>
     public class Tables
     {
@@ -16,22 +16,6 @@ namespace Microsoft.Office.Interop.Word
         internal Tables(Document document)
         {
             this.document = document;
-        }
-
-        public int Count
-        {
-            get
-            {
-                return list.Count;
-            }
-        }
-
-        public Table this[int index]
-        {
-            get
-            {
-                return list[index - 1];
-            }
         }
 
         /// <summary>
@@ -70,7 +54,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int RowsCount
+        internal int RowsCount
         {
             get
             {
@@ -78,7 +62,7 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
-        public int ColumnsCount
+        internal int ColumnsCount
         {
             get
             {
