@@ -164,10 +164,16 @@ namespace 钢筋检测分析软件.Tests
             return Write(Path.Combine(dir, "b.zgjy"), sd);
         }
 
+        // Mono's file dialog opens in its last folder, or on the desktop, and warns when that folder is gone
         static IDisposable AnswerFileDialog(string path)
         {
-            return TestUtil.Answer(f => f.GetType().Name == "DialogForm", f =>
+            return TestUtil.Answer(f => f.GetType().Name == "DialogForm" || f.GetType().Name == "MessageBoxForm", f =>
             {
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    f.DialogResult = DialogResult.OK;
+                    return;
+                }
                 FileDialog d = TestUtil.Get<FileDialog>(f, "owner");
                 TestUtil.Get<ComboBox>(d, "fileNameComboBox").Text = path;
                 TestUtil.Get<Button>(d, "openSaveButton").PerformClick();
