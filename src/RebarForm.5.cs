@@ -111,7 +111,7 @@ namespace 钢筋检测分析软件
             {
                 reportExcel.SetCellValue(sheetName, row, colum + 2, (avg_thick / lp.Count));
                 if(lp.Count>1) reportExcel.SetCellValue(sheetName, row, colum + 3, (avg_position / (lp.Count-1)));
-                string pass = (Convert.ToDouble(dn.NumPass) / lp.Count * 100).ToString("0.00") + "%";
+                string pass = (Convert.ToDouble(lp.Count(p => p.Qualified == 1)) / lp.Count * 100).ToString("0.00") + "%";
                 reportExcel.SetCellValue(sheetName, row, colum + 4, pass);
             }
             reportExcel.SetCellAlign(sheetName, 1, 1, lp.Count + row + 1, colum + 4, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
@@ -324,6 +324,7 @@ namespace 钢筋检测分析软件
             report.UniteCells(sheetName, 2, 5, 2, 6);
             report.UniteCells(sheetName, 2, 7, 2, 8);
             report.UniteCells(sheetName, 2, 9, 2, 10);
+            report.UniteCells(sheetName, 2, 11, 2, 12);
             for (int i = 0; i < 5; i++)
             {
                 report.SetCellValue(sheetName, 2, i * 2 + 2 + 1, i + 1);
@@ -346,7 +347,7 @@ namespace 钢筋检测分析软件
                 report.UniteCells(sheetName, list[i], 1, list[i] + row - 1, 1);
                 report.UniteCells(sheetName, list[i], 2, list[i] + row - 1, 2);
                 report.SetCellValue(sheetName, list[i], 1, ImportWordData.lsDiamChecked[i].Name + "(" + ImportWordData.lsDiamChecked[i].Description + ")");
-                report.SetCellValue(sheetName, list[i], 2, ImportWordData.lsDiamChecked[i].SetThick.ToString());
+                report.SetCellValue(sheetName, list[i], 2, ImportWordData.lsDiamChecked[i].SetDiam.ToString());
                 for (int j = 0; j < ImportWordData.lsDiamChecked[i].PointList.Count; j++)
                 {
                     report.SetCellValue(sheetName, list[i] + j / 5, 3 + j % 5 * 2, ImportWordData.lsDiamChecked[i].PointList[j].Position.ToString());

@@ -79,11 +79,26 @@ namespace 钢筋检测分析软件
                 AddParagraph(doc, "Y方向数据");
                 AddTable(doc, head, rowsY);
             }
-            // NumPass counts the X points only (the Y direction's is not kept)
+            // 合格率按X方向测点计算
             if (rows.Count > 0)
             {
-                AddParagraph(doc, (rowsY != null ? "X方向合格率：" : "合格率：") + (Convert.ToDouble(dn.NumPass) / rows.Count * 100).ToString("0.00") + "%");
+                AddParagraph(doc, (rowsY != null ? "X方向合格率：" : "合格率：") + (Convert.ToDouble(PassCount(dn)) / rows.Count * 100).ToString("0.00") + "%");
             }
+        }
+
+        /// <summary>
+        /// X方向合格的测点数(NumPass只在构件显示时更新，这里按测点的合格标记计数)
+        /// </summary>
+        private static int PassCount(DataNormal dn)
+        {
+            DataJGJ dj = dn as DataJGJ;
+            if (dj != null)
+            {
+                return dj.PointJGJList.Count(p => p.Qualified == 1);
+            }
+            DataImage di = dn as DataImage;
+            List<PointInfo> lp = di != null ? di.PointsRowList.SelectMany(r => r.PointList).ToList() : dn.PointList;
+            return lp.Count(p => p.Qualified == 1);
         }
 
         /// <summary>

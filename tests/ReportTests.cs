@@ -47,7 +47,7 @@ namespace 钢筋检测分析软件.Tests
         // Design cover 25 on a slab: -5..+8 passes.
         static T Rec<T>(string name, int[] thicks, int[] positions) where T : DataNormal, new()
         {
-            T d = new T { Name = name, ScanType = typeof(T).Name, Type = "板", SetThick = 25, TestDate = "2024-05-06", DateCompletion = "", Description = "说明" + name };
+            T d = new T { Name = name, ScanType = typeof(T).Name, Type = "板", SetThick = 25, SetDiam = 16, TestDate = "2024-05-06", DateCompletion = "", Description = "说明" + name };
             d.PointList = Points(thicks, positions);
             d.NumPass = d.PointList.Count(p => p.Qualified == 1);
             return d;
@@ -142,7 +142,7 @@ namespace 钢筋检测分析软件.Tests
             // The grid's sheet gets an X/Y title row on top, so its summary is on row 3.
             var grid = book["2-网格1"];
             AssertCells(grid, "A1", "X方向数据", "F1", "Y方向数据", "A3", "网格1", "B3", "25", "C3", "25", "D3", "200", "E3", "100.00%",
-                "H3", "28", "I3", "100", "B5", "24", "G5", "22", "G6", "35", "J6", "否");
+                "H3", "28", "I3", "100", "J3", "50.00%", "B5", "24", "G5", "22", "G6", "35", "J6", "否");
             Assert.Contains("A1:E1", grid["merged"]);
             Assert.Contains("F1:J1", grid["merged"]);
         }
@@ -194,8 +194,9 @@ namespace 钢筋检测分析软件.Tests
             var sheet = RunExcel()["保护层厚度记录表"];
 
             AssertCells(sheet, "B1", "设计直径(mm)", "C3", "直径", "D3", "厚度",
-                "A4", "直径1(说明直径1)", "B4", "25", "C4", "16", "D4", "30", "K4", "25", "L4", "34", "C5", "28", "D5", "35");
+                "A4", "直径1(说明直径1)", "B4", "16", "C4", "16", "D4", "30", "K4", "25", "L4", "34", "C5", "28", "D5", "35");
             Assert.Contains("A4:A5", sheet["merged"]);
+            Assert.Contains("K2:L2", sheet["merged"]);
         }
 
         [Fact]
