@@ -62,8 +62,8 @@ namespace 钢筋检测分析软件
                     PublicData.listDataJGJ.Add(dataJGJ);
                     break;
                 case "网格扫描":
-                    // 树形菜单在listDataGrid为空时读listDataGridC
-                    if (PublicData.listDataGrid.Count == 0 && PublicData.listDataGridC.Count > 0)
+                    // 树形菜单在listDataGridC有构件时读listDataGridC
+                    if (PublicData.listDataGridC.Count > 0)
                     {
                         PublicData.listDataGridC.Add(NewGridRecord(new DataGridC()));
                     }
@@ -73,7 +73,7 @@ namespace 钢筋检测分析软件
                     }
                     break;
                 case "剖面扫描":
-                    if (PublicData.listDataProfile.Count == 0 && PublicData.listDataProfileC.Count > 0)
+                    if (PublicData.listDataProfileC.Count > 0)
                     {
                         PublicData.listDataProfileC.Add(NewRecord(new DataProfileC()));
                     }

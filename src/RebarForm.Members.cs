@@ -18,14 +18,15 @@ namespace 钢筋检测分析软件
             CheckedNumInit();
             AddTreeFolder(norNodeName, PublicData.listDataNormal);
             AddTreeFolder(jgjNodeName, PublicData.listDataJGJ);
-            if (PublicData.listDataGrid.Count > 0)
-                AddTreeFolder(gridNodeName, PublicData.listDataGrid);
-            else
+            //网格、剖面的两个列表都有构件时，显示和编辑以测量方式的列表(C)为准
+            if (PublicData.listDataGridC.Count > 0)
                 AddTreeFolder(gridNodeName, PublicData.listDataGridC);
-            if (PublicData.listDataProfile.Count > 0)
-                AddTreeFolder(profNodeName, PublicData.listDataProfile);
             else
+                AddTreeFolder(gridNodeName, PublicData.listDataGrid);
+            if (PublicData.listDataProfileC.Count > 0)
                 AddTreeFolder(profNodeName, PublicData.listDataProfileC);
+            else
+                AddTreeFolder(profNodeName, PublicData.listDataProfile);
             AddTreeFolder(signalNodeName, PublicData.listDataSignal);
             AddTreeFolder(imageNodeName, PublicData.listDataImage);
             AddTreeFolder(thickNodeName, PublicData.listDataThick);

@@ -202,11 +202,13 @@ namespace 钢筋检测分析软件.Tests
             var all = new DataNormal[] { thick, diam, line, gridC, profC, plane, nor, jgj, grid, prof, signal, image };
             string date = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddSeconds(T).ToString();
             Assert.All(all, d => Assert.Equal(date, d.TestDate));
-            // The tree has one 网格 and one 剖面 folder, each showing one of its two lists.
+            // The tree has one 网格 and one 剖面 folder, each showing the list the panels show (C).
             var tree = Texts(TestUtil.Get<TreeView>(form, "treeViewMenu").Nodes).ToList();
-            Assert.All(all.Except(new DataNormal[] { grid, gridC, prof, profC }), d => Assert.Contains(d.Name, tree));
-            Assert.Contains(tree, t => t == grid.Name || t == gridC.Name);
-            Assert.Contains(tree, t => t == prof.Name || t == profC.Name);
+            Assert.All(all.Except(new DataNormal[] { grid, prof }), d => Assert.Contains(d.Name, tree));
+            TreeView view = TestUtil.Get<TreeView>(form, "treeViewMenu");
+            TreeNode gridNode = view.Nodes[form.gridNodeName].Nodes[0];
+            TestUtil.Call(form, "treeViewMenu_AfterSelect", view, new TreeViewEventArgs(gridNode));
+            Assert.Equal(gridNode.Text, TestUtil.Get<TextBox>(form, "txtName").Text);
             Assert.Equal(form.softName, form.Text);
 
             using (TestUtil.MessageBoxes(DialogResult.No, messages))
