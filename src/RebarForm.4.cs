@@ -557,8 +557,8 @@ namespace 钢筋检测分析软件
 				}
 				// The file is loaded first and then recorded in history as the new source data, so
 				// later change checks compare against this file.
-				ShowAllDataBin(path);
-				SaveHistoryAndInitSourceData(path);
+				if (ShowAllDataBin(path))
+					SaveHistoryAndInitSourceData(path);
 			}
 			
 		}

@@ -270,8 +270,8 @@ namespace 钢筋检测分析软件
             if (PublicData.DoubleClickSptdFilePath != "")//判断是否双击打开文件
             {
                 string path = PublicData.DoubleClickSptdFilePath;
-                ShowAllDataBin(path);
-                SaveHistoryAndInitSourceData(path);
+                if (ShowAllDataBin(path))
+                    SaveHistoryAndInitSourceData(path);
             }
         }
 
@@ -318,8 +318,8 @@ namespace 钢筋检测分析软件
             {
                 if (SaveOrNotData(sender, e) == DialogResult.Cancel)
                     return;
-                ShowAllDataBin(item.Text);
-                SaveHistoryAndInitSourceData(item.Text);
+                if (ShowAllDataBin(item.Text))
+                    SaveHistoryAndInitSourceData(item.Text);
             }
             else
             {
@@ -364,8 +364,8 @@ namespace 钢筋检测分析软件
                 path = openDialog.FileName;
             else
                 return;
-            ShowAllDataBin(path);
-            SaveHistoryAndInitSourceData(path);
+            if (ShowAllDataBin(path))
+                SaveHistoryAndInitSourceData(path);
         }
 
         private void SaveHistoryAndInitSourceData(string path)
@@ -547,28 +547,27 @@ namespace 钢筋检测分析软件
             }
         }
 
-        private void ShowAllDataBin(string path)
+        private bool ShowAllDataBin(string path)
         {
-            PublicData.listDataNormal.Clear();
-            PublicData.listDataJGJ.Clear();
-            PublicData.listDataGrid.Clear();
-            PublicData.listDataProfile.Clear();
-            PublicData.listDataSignal.Clear();
-            PublicData.listDataImage.Clear();
-            PublicData.listDataThick.Clear();
-            PublicData.listDataDiam.Clear();
-            PublicData.listDataLine.Clear();
-            PublicData.listDataGridC.Clear();
-            PublicData.listDataProfileC.Clear();
-            PublicData.listDataPlane.Clear();
-
             try
             {
                 using (FileStream fTemp = new FileStream(path, FileMode.Open, FileAccess.Read))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
                     object ds = bf.Deserialize(fTemp);
-                    SaveData saveData = ds as SaveData;
+                    SaveData saveData = (SaveData)ds;
+                    PublicData.listDataNormal.Clear();
+                    PublicData.listDataJGJ.Clear();
+                    PublicData.listDataGrid.Clear();
+                    PublicData.listDataProfile.Clear();
+                    PublicData.listDataSignal.Clear();
+                    PublicData.listDataImage.Clear();
+                    PublicData.listDataThick.Clear();
+                    PublicData.listDataDiam.Clear();
+                    PublicData.listDataLine.Clear();
+                    PublicData.listDataGridC.Clear();
+                    PublicData.listDataProfileC.Clear();
+                    PublicData.listDataPlane.Clear();
                     if (saveData.ListNor != null)
                         PublicData.listDataNormal = saveData.ListNor;
                     if (saveData.ListGrid != null)
@@ -599,11 +598,13 @@ namespace 钢筋检测分析软件
             }
             catch (Exception exp)
             {
-                RemoveHistoryRecorder((ToolStripMenuItem)最近文件ToolStripMenuItem.DropDownItems[0]);
+                foreach (ToolStripItem item in 最近文件ToolStripMenuItem.DropDownItems)
+                    if (item.Text == path) { RemoveHistoryRecorder((ToolStripMenuItem)item); break; }
                 MessageBox.Show("文件打开失败，文件损坏或格式不对！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                return false;
             }
             ShowTreeViewData();//treeView显示数据
+            return true;
         }
         #endregion
     }

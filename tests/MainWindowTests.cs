@@ -247,6 +247,43 @@ namespace 钢筋检测分析软件.Tests
         }
 
         [Fact]
+        public void OpenDamagedFile_KeepsTheOpenFileAndDropsOnlyItsOwnHistory()
+        {
+            string good = FileA();
+            string bad = Path.Combine(dir, "x.zgjy");
+            File.WriteAllText(bad, "不是钢筋文件");
+            File.WriteAllLines(menu, new[] { bad });
+            Start(good);
+            Assert.Equal(new[] { bad, good }, File.ReadAllLines(menu));
+            List<string> texts = new List<string>();
+            using (TestUtil.MessageBoxes(DialogResult.OK, texts))
+            using (AnswerFileDialog(bad))
+                Click("打开OToolStripMenuItem_Click");
+            Assert.Contains("文件打开失败，文件损坏或格式不对！", texts);
+            Assert.Equal(new[] { good }, File.ReadAllLines(menu));
+            Assert.Equal(good, form.savePath);
+            Assert.Equal(form.softName + "-a.zgjy", form.Text);
+            Assert.Equal(4, Tree.Count);
+            Assert.False(Changed());
+            Select("常规扫描", 1);
+            Assert.Equal("常规0002", F<TextBox>("txtName").Text);
+
+            // no history yet, and a file that holds something else than a SaveData
+            File.Delete(menu);
+            texts.Clear();
+            using (FileStream fs = new FileStream(bad, FileMode.Create))
+                new BinaryFormatter().Serialize(fs, new[] { "常规0001" });
+            Reset();
+            using (TestUtil.MessageBoxes(DialogResult.OK, texts))
+                Start(bad);
+            Assert.Equal(new[] { "文件打开失败，文件损坏或格式不对！" }, texts);
+            Assert.True(form.Visible);
+            Assert.Equal(form.softName, form.Text);
+            Assert.Empty(Tree);
+            Assert.False(File.Exists(menu));
+        }
+
+        [Fact]
         public void SelectRecord_FillsPanelsGridsAndCharts()
         {
             Start(FileA());
