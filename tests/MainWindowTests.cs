@@ -117,7 +117,7 @@ namespace 钢筋检测分析软件.Tests
             return new PointsRowImage { RowNum = rowNum, PointList = Points(thickAndPosition) };
         }
 
-        static string Write(string path, SaveData sd)
+        static string Write(string path, object sd)
         {
             using (FileStream fs = new FileStream(path, FileMode.Create))
                 new BinaryFormatter().Serialize(fs, sd);
@@ -271,8 +271,7 @@ namespace 钢筋检测分析软件.Tests
             // no history yet, and a file that holds something else than a SaveData
             File.Delete(menu);
             texts.Clear();
-            using (FileStream fs = new FileStream(bad, FileMode.Create))
-                new BinaryFormatter().Serialize(fs, new[] { "常规0001" });
+            Write(bad, new[] { "常规0001" });
             Reset();
             using (TestUtil.MessageBoxes(DialogResult.OK, texts))
                 Start(bad);
