@@ -149,31 +149,36 @@ namespace 钢筋检测分析软件
         /// </summary>
         private void ReceiveData(object sender, SerialDataReceivedEventArgs e)
         {
-            labTransInfo.Text = "正在传输数据，请稍后...";
             // DataReceived fires on a secondary thread with whatever has arrived so far, so one
-            // transfer comes in over many calls. Each chunk is appended to PublicData.listByteData
-            // and parsing is retried.
+            // transfer comes in over many calls. Each chunk is read here and handed to the UI
+            // thread, which shows the progress text, appends the chunk to PublicData.listByteData
+            // and retries parsing. BeginInvoke does not wait, so the port can be closed there.
             int n = serial.BytesToRead;
             byte[] dataByte = new byte[n];
             serial.Read(dataByte, 0, dataByte.Length);
-            PublicData.listByteData.AddRange(dataByte);
-            ReceiveAndProcessingDataFromCOM();
+            BeginInvoke(new MethodInvoker(delegate
+            {
+                labTransInfo.Text = "正在传输数据，请稍后...";
+                PublicData.listByteData.AddRange(dataByte);
+                ReceiveAndProcessingDataFromCOM();
+            }));
         }
         /// <summary>
         ///  过滤数据
         /// </summary>
         private void ReceiveAndProcessingDataFromCOM()
         {
-            // Runs on the serial event thread after every chunk and decodes only once the whole
-            // transfer, from 0x88 0xA0 to 0x99 0xAA, is buffered.
+            // Runs on the UI thread after every chunk and decodes only once the whole transfer,
+            // from 0x88 0xA0 to 0x99 0xAA, is buffered.
             bool isRun = true;
             // Two bytes are needed to test the header. Bytes before 0x88 0xA0 are dropped one at a
             // time, so once the header is found the buffer always starts with it.
             while (isRun && PublicData.listByteData.Count >= 2)
             {
-                // A buffer of exactly 4 bytes is taken as the reply for an empty store. The check
-                // runs before the header test, so it applies whatever those 4 bytes are.
-                if (PublicData.listByteData.Count == 4)
+                // A buffer of exactly 4 bytes is taken as the reply for an empty store, unless it
+                // is the header of a transfer that has not ended yet: a first chunk of 4 bytes
+                // such as 0x88 0xA0 0xB0 0x01 waits for the rest.
+                if (PublicData.listByteData.Count == 4 && !(PublicData.listByteData[0] == 0x88 && PublicData.listByteData[1] == 0xA0 && PublicData.listByteData[3] != 0xAA))
                 {
                     ShowMessage("仪器中没有数据！");
                     // Cancel ends the dialog. The 4 bytes stay in PublicData.listByteData until
@@ -1277,17 +1282,19 @@ namespace 钢筋检测分析软件
                                         pos += 2;
                                     }
                                 }
-                                // The first pair whose values are both 0 splits the list. Pairs
-                                // before it belong to the first direction and pairs after it to
-                                // the second. Setting PointsCnt to j also ends this loop, because
-                                // j + 1 < j / 2 can no longer hold. With PointsCnt 20 (10 pairs)
-                                // and a zero pair at j = 4, PointsCnt becomes 4 and PointsCntY
-                                // becomes 6.
-                                for (int j = 1; j < data.PointsCnt / 2; j++)
+                                // PointsCnt now counts pairs. The first pair whose values are
+                                // both 0 splits the list. Pairs before it belong to the first
+                                // direction and pairs after it to the second. Setting PointsCnt to
+                                // j also ends this loop, because j + 1 < j can no longer hold.
+                                // With PointsCnt 20 (10 pairs) and a zero pair at j = 4, PointsCnt
+                                // becomes 4 and PointsCntY becomes 6. With no zero pair, every
+                                // pair after pair 0 is an X point and PointsCntY stays 0.
+                                data.PointsCnt = data.PointsCnt / 2;
+                                for (int j = 1; j < data.PointsCnt; j++)
                                 {
                                     if (listP[j] == 0 && listL[j] == 0)
                                     {
-                                        data.PointsCntY = (data.PointsCnt / 2 - j);
+                                        data.PointsCntY = (data.PointsCnt - j);
                                         data.PointsCnt = j;
                                     }
                                 }

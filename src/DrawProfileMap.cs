@@ -200,10 +200,13 @@ namespace 钢筋检测分析软件
             }
             // The image is painted once onto the page surface. The bitmap at tempPath is the copy
             // kept for later use.
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
             // Every drawing method saves to this one path, so the last chart drawn replaces the
             // file.
             map.Save(tempPath);
+            g.Dispose();
+            map.Dispose();
         }
 
         /// <summary>
@@ -357,8 +360,11 @@ namespace 钢筋检测分析软件
 
                 }
             }
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
             map.Save(tempPath);
+            g.Dispose();
+            map.Dispose();
         }
 
         /// <summary>
@@ -596,8 +602,11 @@ namespace 钢筋检测分析软件
                     g.DrawString(str, new Font("宋体", 10, FontStyle.Bold), Brushes.Black, new Point(paddingLeft - 45, y - (int)(Convert.ToDouble(str) / 2 * dY)), format);
                 }
             }
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
             map.Save(tempPath);
+            g.Dispose();
+            map.Dispose();
         }
 
 
@@ -633,7 +642,10 @@ namespace 钢筋检测分析软件
             p1 = new Point(paddingLeft, recBlank_Height);
             p2 = new Point(paddingLeft, padding_up - 20);
             g.DrawLine(pen, p1, p2);
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
+            g.Dispose();
+            map.Dispose();
         }
         #region 绘制测面图
         /// <summary>
@@ -810,8 +822,11 @@ namespace 钢筋检测分析软件
 
             }
             
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
             map.Save(tempPath);
+            g.Dispose();
+            map.Dispose();
         }
 
         /// <summary>
@@ -1190,6 +1205,8 @@ namespace 钢筋检测分析软件
             }
             // Only this file is written. tempPath is not touched.
             map.Save(savePath);
+            g.Dispose();
+            map.Dispose();
         }
         #endregion
         /// <summary>
@@ -1338,8 +1355,11 @@ namespace 钢筋检测分析软件
 
                 }
             }
-            page.CreateGraphics().DrawImage(map, 0, 0);
+            using (Graphics pageGraphics = page.CreateGraphics())
+                pageGraphics.DrawImage(map, 0, 0);
             map.Save(tempPath);
+            g.Dispose();
+            map.Dispose();
         }
 
     }

@@ -80,7 +80,7 @@ namespace 钢筋检测分析软件
         /// </summary>
         private void txtValue_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!Char.IsNumber(e.KeyChar) && !(e.KeyChar == 8))
+            if (!(e.KeyChar >= '0' && e.KeyChar <= '9') && !(e.KeyChar == 8))
             {
                 e.Handled = true;
             }

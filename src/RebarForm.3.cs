@@ -15,11 +15,17 @@ namespace 钢筋检测分析软件
         /// <summary>
         /// Applies the X-direction edit panel (set diameter, set cover, set spacing, offset) to the
         /// dataset selected in the tree. selectedTypeName picks the list and selectedIndex picks
-        /// the entry inside it. Convert.ToInt32 throws FormatException on an empty or non-numeric
-        /// box, and nothing here catches it.
+        /// the entry inside it. An empty or non-numeric box is refused with a message before
+        /// anything is applied, because Convert.ToInt32 would throw on it.
         /// </summary>
         private void btnApplyX_Click(object sender, EventArgs e)
         {
+            int value;
+            if (!int.TryParse(this.cmBoxDiam.Text, out value) || !int.TryParse(this.txtThick.Text, out value) || !int.TryParse(this.txtSetSpace.Text, out value))
+            {
+                MessageBox.Show("请输入正确的数值！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (selectedTypeName == norNodeName)
             {
                 PublicData.listDataNormal[selectedIndex].SetDiam = Convert.ToInt32(this.cmBoxDiam.Text);
@@ -268,6 +274,12 @@ namespace 钢筋检测分析软件
         /// </summary>
         private void btnApplyY_Click(object sender, EventArgs e)
         {
+            int value;
+            if (!int.TryParse(this.cmBoxDiamY.Text, out value) || !int.TryParse(this.txtThickY.Text, out value) || !int.TryParse(this.txtSetSpaceY.Text, out value))
+            {
+                MessageBox.Show("请输入正确的数值！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (selectedTypeName == gridNodeName)
             {
                 if (PublicData.listDataGrid.Count > 0)
@@ -348,15 +360,13 @@ namespace 钢筋检测分析软件
         }
 
         /// <summary>
-        /// Accepts only digits and backspace (char 8), so the later Convert.ToInt32 cannot see
-        /// letters. An empty box or a pasted value can still reach it, because this filter only
-        /// handles typed keys.
+        /// Accepts only the digits 0-9 and backspace (char 8), so the later Convert.ToInt32 cannot
+        /// see letters or full-width digits. An empty box or a pasted value can still reach it,
+        /// because this filter only handles typed keys; the apply handlers refuse those.
         /// </summary>
         private void txtThick_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Char.IsNumber accepts every Unicode numeric character, not just 0-9. Convert.ToInt32
-            // would reject some of those.
-            if (!Char.IsNumber(e.KeyChar) && !(e.KeyChar==8))
+            if (!(e.KeyChar >= '0' && e.KeyChar <= '9') && !(e.KeyChar==8))
             {
                 e.Handled = true;
             }
@@ -364,7 +374,7 @@ namespace 钢筋检测分析软件
 
         private void txtSetSpace_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (!Char.IsNumber(e.KeyChar) && !(e.KeyChar == 8))
+            if (!(e.KeyChar >= '0' && e.KeyChar <= '9') && !(e.KeyChar == 8))
             {
                 e.Handled = true;
             }
@@ -439,6 +449,7 @@ namespace 钢筋检测分析软件
         {
             ModifyDeviation md = new ModifyDeviation();
             DialogResult dr = md.ShowDialog();
+            md.Dispose();
             if (dr == DialogResult.OK)
             {
                 ShowSelectData();
@@ -632,14 +643,14 @@ namespace 钢筋检测分析软件
 
         /// <summary>
         /// Places the edit dialog to the right of dataGridViewX and below the main splitter. The 50
-        /// is a fixed vertical offset in pixels. These are client-area values of the form, applied
-        /// as the dialog's Location.
+        /// is a fixed vertical offset in pixels. These client-area values of the form are turned
+        /// into screen coordinates for the dialog's Location.
         /// </summary>
         private Point GetDataGridViewLocation()
         {
             int x = spContFull.SplitterDistance+spContFull.SplitterWidth+ dataGridViewX.Width;
             int y = spContFull.Location.Y + spContMain.SplitterDistance + spContMain.SplitterWidth + 50;
-            return new Point(x, y);
+            return PointToScreen(new Point(x, y));
         }
 
         /// <summary>
@@ -659,7 +670,7 @@ namespace 钢筋检测分析软件
                 // was edited. That row is selected again after the refresh, because ShowSelectData
                 // rebuilds the grid rows.
                 int indexRow = ModifySelectPoint(mv);
-                
+                mv.Dispose();
                 ShowSelectData();
                 dataGridViewX.ClearSelection();
                 // indexRow must still be within the rebuilt row count, or Rows[indexRow] throws.
@@ -723,6 +734,7 @@ namespace 钢筋检测分析软件
                     }
 
                 }
+                mv.Dispose();
                 // Rebuilds the grids from the data, which clears the selection. The edited row is
                 // then selected again, but CurrentCell is not reset here.
                 ShowSelectData();

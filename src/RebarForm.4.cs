@@ -152,15 +152,15 @@ namespace 钢筋检测分析软件
 					}
 					if (MessageBox.Show("是否删除当前选中的测点？", "提示信息！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 					{
-						// The cell text is parsed as "<prefix><row digit>-<position>": the second
-						// character of the part before '-' is the 1-based row, the part after is
-						// the 1-based position. E.g. "R2-5" gives row 1, position 4. Only one
-						// digit is read, so row numbers above 9 are not handled.
+						// The cell text is parsed as "<prefix><row>-<position>": the digits after
+						// the first character of the part before '-' are the 1-based row, the
+						// part after is the 1-based position. E.g. "R2-5" gives row 1, position 4,
+						// and "R12-5" gives row 11.
 						string kName = this.dataGridViewX.Rows[index].Cells["ColumnNum"].Value.ToString();
 						string[] sp = kName.Split('-');
 						char[] letter = sp[0].ToCharArray();
 						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(letter[1].ToString()) - 1;
+						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataImage[selectedIndex].PointsRowList)
 						{
 							if (row.RowNum == num)
@@ -190,7 +190,7 @@ namespace 钢筋检测分析软件
 						string[] sp = kName.Split('-');
 						char[] letter = sp[0].ToCharArray();
 						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(letter[1].ToString()) - 1;
+						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataImage[selectedIndex].PointsRowListY)
 						{
 							// Y rows are matched by RowNum modulo (Area_Id + 2), so rows that
@@ -254,7 +254,7 @@ namespace 钢筋检测分析软件
 						string[] sp = kName.Split('-');
 						char[] letter = sp[0].ToCharArray();
 						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(letter[1].ToString()) - 1;
+						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataPlane[selectedIndex].PointsRowList)
 						{
 							if (row.RowNum == num)
@@ -280,7 +280,7 @@ namespace 钢筋检测分析软件
 						string[] sp = kName.Split('-');
 						char[] letter = sp[0].ToCharArray();
 						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(letter[1].ToString()) - 1;
+						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataPlane[selectedIndex].PointsRowListY)
 						{
 							if (row.RowNum % (PublicData.listDataPlane[selectedIndex].Area_Id + 2) == num)
@@ -569,8 +569,8 @@ namespace 钢筋检测分析软件
 			bool bIsChanged = IsDataChanged();
 			if (bIsChanged == true)
 			{
-				// Cancel keeps the form open, but the process kill and temp file cleanup below
-				// still run.
+				// Cancel keeps the form open and returns before the process kill and temp file
+				// cleanup below, which run only when the form really closes.
 				DialogResult result = MessageBox.Show(System.IO.Path.GetFileName(savePath) + "文件已修改\r\n是否保存文件？", "提示信息", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 				if (result == DialogResult.Yes)
 				{
@@ -583,7 +583,11 @@ namespace 钢筋检测分析软件
 				{
 					e.Cancel = false;
 				}
-				else e.Cancel = true;
+				else
+				{
+					e.Cancel = true;
+					return;
+				}
 			}
 			//判断自动解密文件是否运行，运行则将其关闭
 			if (pbool)

@@ -401,12 +401,14 @@ namespace 钢筋检测分析软件
             string[] strLocal = localVer.Split('.');
             for (int i = 0; i < strOrigin.Length; i++)
             {
-                if (byte.Parse(strOrigin[i]) > byte.Parse(strLocal[i]))
+                // A part the local version lacks counts as 0, so 3.2.3.1 is newer than 3.2.3.
+                int local = i < strLocal.Length ? int.Parse(strLocal[i]) : 0;
+                if (int.Parse(strOrigin[i]) > local)
                 {
                     isNew = true;
                     break;
                 }
-                else if (byte.Parse(strOrigin[i]) < byte.Parse(strLocal[i]))
+                else if (int.Parse(strOrigin[i]) < local)
                 {
                     break;
                 }
@@ -539,9 +541,9 @@ namespace 钢筋检测分析软件
                 else
                     MessageBox.Show("没有可用更新！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show("没有可用更新！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("检查更新失败：" + ex.Message, "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -324,18 +324,16 @@ namespace 钢筋检测分析软件
                         else if (this.selectedTypeName == this.imageNodeName)
                         {
                             // Image and plane records keep points in rows, so the index comes from
-                            // the point label instead of the grid row. The character at position 1
-                            // of the part before '-' gives the 1-based row. The part after '-'
-                            // gives the 1-based point number. For example, a label "x2-5" gives
-                            // row 1 and point index 4.
+                            // the point label instead of the grid row. The characters after the
+                            // letter in the part before '-' give the 1-based row. The part after
+                            // '-' gives the 1-based point number. For example, a label "x2-5"
+                            // gives row 1 and point index 4, and "x12-5" gives row 11.
                             string sgl = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
                             string[] str = sgl.Split('-');
                             char[] chars = str[0].ToCharArray();
                             int num1;
                             int num2 = Convert.ToInt32(str[1])-1;
-                            // Only one character is read for the row, so this parsing covers row
-                            // numbers 1 to 9 only.
-                            num1 = Convert.ToInt32(chars[1].ToString())-1;
+                            num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowList)
                             {
@@ -370,7 +368,7 @@ namespace 钢筋检测分析软件
                             char[] chars = str[0].ToCharArray();
                             int num1;
                             int num2 = Convert.ToInt32(str[1])-1;
-                            num1 = Convert.ToInt32(chars[1].ToString())-1;
+                            num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowList)
                             {
@@ -430,15 +428,15 @@ namespace 钢筋检测分析软件
                         }
                         else if (this.selectedTypeName == this.imageNodeName)
                         {
-                            // The label is parsed in the same way as on the X tab: the character
-                            // at position 1 before '-' gives the 1-based row, and the part after
-                            // '-' gives the 1-based point.
+                            // The label is parsed in the same way as on the X tab: the digits
+                            // after the letter before '-' give the 1-based row, and the part
+                            // after '-' gives the 1-based point.
                             string sgl = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
                             string[] str = sgl.Split('-');
                             char[] chars = str[0].ToCharArray();
                             int rowNum;
                             int pointNum = Convert.ToInt32(str[1])-1;
-                            rowNum = Convert.ToInt32(chars[1].ToString())-1;
+                            rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowListY)
                             {
@@ -458,7 +456,7 @@ namespace 钢筋检测分析软件
                             char[] chars = str[0].ToCharArray();
                             int rowNum;
                             int pointNum = Convert.ToInt32(str[1]) - 1;
-                            rowNum = Convert.ToInt32(chars[1].ToString()) - 1;
+                            rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
 
                             foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowListY)
                             {
@@ -539,7 +537,7 @@ namespace 钢筋检测分析软件
                 else
                 {
                     // n stays 0 here so that PointNum and the image/plane label lookups below have
-                    // an index to use.
+                    // an index to use; an empty table has no label to look up.
                     n = 0;
                     modif.GetValueToTextBox("30", "30");
                     insertIndex = 0;
@@ -598,13 +596,14 @@ namespace 钢筋检测分析软件
                     else if (this.selectedTypeName == this.imageNodeName)
                     {
                         // In row-based records the point goes after the labelled one, at point
-                        // index + 1. For example, "x2-5" inserts at index 5 of row 1.
-                        string sgl = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
+                        // index + 1. For example, "x2-5" inserts at index 5 of row 1. An empty
+                        // table has no label, and "X1-0" puts the first point at index 0 of row 0.
+                        string sgl = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
                         string[] str = sgl.Split('-');
                         char[] chars = str[0].ToCharArray();
                         int num1;
                         int num2 = Convert.ToInt32(str[1])-1;
-                        num1 = Convert.ToInt32(chars[1].ToString())-1;
+                        num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                         foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowList)
                         {
@@ -632,12 +631,12 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.planeNodeName)
                     {
-                        string sgl = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
+                        string sgl = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
                         string[] str = sgl.Split('-');
                         char[] chars = str[0].ToCharArray();
                         int num1;
                         int num2 = Convert.ToInt32(str[1])-1;
-                        num1 = Convert.ToInt32(chars[1].ToString())-1;
+                        num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                         foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowList)
                         {
@@ -703,12 +702,12 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.imageNodeName)
                     {
-                        string sgl = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
+                        string sgl = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
                         string[] str = sgl.Split('-');
                         char[] chars = str[0].ToCharArray();
                         int rowNum;
                         int pointNum = Convert.ToInt32(str[1])-1;
-                        rowNum = Convert.ToInt32(chars[1].ToString())-1 ;
+                        rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1 ;
 
                         foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowListY)
                         {
@@ -722,12 +721,12 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.planeNodeName)
                     {
-                        string sgl = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
+                        string sgl = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
                         string[] str = sgl.Split('-');
                         char[] chars = str[0].ToCharArray();
                         int rowNum;
                         int pointNum = Convert.ToInt32(str[1])-1;
-                        rowNum = Convert.ToInt32(chars[1].ToString()) - 1;
+                        rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
 
                         foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowListY)
                         {
@@ -737,9 +736,12 @@ namespace 钢筋检测分析软件
                             }
                         }
                     }
+                    else
+                    {
+                        // As on the X tab, other types leave without redrawing.
+                        return;
+                    }
 
-                    // Unlike the X tab, there is no fallback return here. An accepted dialog for
-                    // any other type still redraws and reselects insertIndex.
                     ShowSelectData();
                     dataGridViewY.ClearSelection();
                     dataGridViewY.Rows[insertIndex].Selected = true;

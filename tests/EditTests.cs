@@ -298,6 +298,31 @@ namespace 钢筋检测分析软件.Tests
             Assert.Equal("45", Cell(y, 1, "ColumnThickY"));
         }
 
+        [Fact]
+        public void InsertBelowIntoAnImageWithEmptyTablesAddsTheFirstPointOfEach()
+        {
+            DataImage d = Image();
+            d.PointsRowList = new List<PointsRowImage> { Row(0), Row(1) };
+            d.PointsRowListY = new List<PointsRowImage> { Row(3), Row(4) };
+            PublicData.listDataImage.Add(d);
+            Show("图像扫描", 0);
+            List<string> shown = new List<string>();
+            TabControl tabs = TestUtil.Get<TabControl>(form, "tabControlData");
+
+            tabs.SelectedIndex = 0;
+            using (Values("26", "300", shown))
+                Menu("插入测点下NToolStripMenuItem_Click");
+            tabs.SelectedIndex = 1;
+            using (Values("27", "400", shown))
+                Menu("插入测点下NToolStripMenuItem_Click");
+
+            Assert.Equal(new[] { 26 }, d.PointsRowList[0].PointList.ConvertAll(p => p.Thick).ToArray());
+            Assert.Empty(d.PointsRowList[1].PointList);
+            Assert.Equal(new[] { 27 }, d.PointsRowListY[0].PointList.ConvertAll(p => p.Thick).ToArray());
+            Assert.Equal("X1-1", Cell(TestUtil.Get<DataGridView>(form, "dataGridViewX"), 0, "ColumnNum"));
+            Assert.Equal("Y1-1", Cell(TestUtil.Get<DataGridView>(form, "dataGridViewY"), 0, "ColumnNumY"));
+        }
+
         // ---- delete --------------------------------------------------------------------------
 
         [Fact]

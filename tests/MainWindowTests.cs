@@ -349,6 +349,28 @@ namespace 钢筋检测分析软件.Tests
         }
 
         [Fact]
+        public void ApplyWithAnEmptyOrNonNumericBox_IsRefusedAndAppliesNothing()
+        {
+            Start(FileA());
+            Select("常规扫描", 0);
+            F<TextBox>("txtThick").Text = "";
+            F<NumericUpDown>("numUDJustValue").Value = 3;
+            List<string> texts = new List<string>();
+            using (TestUtil.MessageBoxes(DialogResult.OK, texts))
+                Click("btnApplyX_Click");
+            Select("网格扫描", 0);
+            F<TextBox>("txtSetSpaceY").Text = "１２";//pasted full-width digits
+            F<NumericUpDown>("numUDJustValueY").Value = -2;
+            using (TestUtil.MessageBoxes(DialogResult.OK, texts))
+                Click("btnApplyY_Click");
+
+            Assert.Equal(new[] { "请输入正确的数值！", "请输入正确的数值！" }, texts);
+            Assert.Equal(new[] { 28, 33, 40, 24 }, PublicData.listDataNormal[0].PointList.Select(p => p.Thick));
+            Assert.Equal(new[] { 30, 0 }, new[] { PublicData.listDataNormal[0].SetThick, PublicData.listDataNormal[0].JustValue });
+            Assert.Equal(new[] { 35, 20, 30 }, PublicData.listDataGrid[0].PointListY.Select(p => p.Thick));
+        }
+
+        [Fact]
         public void SaveAndSaveAs_RoundTrip()
         {
             string path = FileA();
@@ -383,6 +405,8 @@ namespace 钢筋检测分析软件.Tests
             string other = FileA("other.zgjy");
             Start(path);
             PublicData.listDataNormal[0].PointList[0].Thick = 60;
+            string temp = Path.GetTempPath() + "verSoft.cfg";//a temp file of the updater, removed when the program closes
+            File.WriteAllText(temp, "");
             List<string> texts = new List<string>();
             using (TestUtil.MessageBoxes(DialogResult.Cancel, texts))
             {
@@ -391,12 +415,14 @@ namespace 钢筋检测分析软件.Tests
                 Assert.Equal(path, form.savePath);
                 form.Close();
                 Assert.False(form.IsDisposed);
+                Assert.True(File.Exists(temp));
             }
             Assert.Equal(new[] { "a.zgjy文件已修改\r\n是否保存文件？", "a.zgjy文件已修改\r\n是否保存文件？" }, texts);
 
             using (TestUtil.MessageBoxes(DialogResult.Yes, texts))
                 Click("退出XToolStripMenuItem_Click");
             Assert.True(form.IsDisposed);
+            Assert.False(File.Exists(temp));
             Assert.Equal(3, texts.Count);
             Assert.Equal(60, Read(path).ListNor[0].PointList[0].Thick);
         }

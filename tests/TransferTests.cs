@@ -106,14 +106,18 @@ namespace 钢筋检测分析软件.Tests
             Environment.SetEnvironmentVariable("REBAR_INSTRUMENT_PORT", port);
         }
 
+        /// <summary>Threads on which the dialog's progress text was changed.</summary>
+        readonly List<Thread> labelThreads = new List<Thread>();
+
         /// <summary>数据传输 as the menu runs it, 传输 clicked; returns the dialog.</summary>
-        static DataTransfer Transfer(RebarForm form, List<string> messages)
+        DataTransfer Transfer(RebarForm form, List<string> messages)
         {
             DataTransfer shown = null;
             using (TestUtil.MessageBoxes(DialogResult.OK, messages))
             using (TestUtil.Answer(f => f is DataTransfer, f =>
             {
                 shown = (DataTransfer)f;
+                TestUtil.Get<Label>(f, "labTransInfo").TextChanged += delegate { lock (labelThreads) labelThreads.Add(Thread.CurrentThread); };
                 var guard = new System.Windows.Forms.Timer { Interval = 20000 };
                 guard.Tick += delegate { guard.Stop(); f.Close(); };
                 guard.Start();
@@ -149,6 +153,9 @@ namespace 钢筋检测分析软件.Tests
 
             Assert.Equal(DialogResult.OK, dt.DialogResult);
             Assert.Empty(messages);
+            // The data arrives on the port's own thread; the progress text changes on the UI thread only.
+            Assert.Equal("正在传输数据，请稍后...", TestUtil.Get<Label>(dt, "labTransInfo").Text);
+            Assert.All(labelThreads, t => Assert.Same(Thread.CurrentThread, t));
             instrument.Kill();
             Assert.Contains("time " + DateTime.Now.ToString("yyyy-MM-dd"), instrument.StandardOutput.ReadToEnd());
 
@@ -214,6 +221,40 @@ namespace 钢筋检测分析软件.Tests
             using (TestUtil.MessageBoxes(DialogResult.No, messages))
                 TestUtil.Call(form, "RebarForm_FormClosing", form, new FormClosingEventArgs(CloseReason.UserClosing, false));
             Assert.Contains("文件已修改\r\n是否保存文件？", messages);
+        }
+
+        [Fact]
+        public void GridMeasurementWithoutAZeroPairHasXPointsOnly()
+        {
+            StartInstrument(new Dump().B(0x88, 0xA0).B(0xB0, 0x01).D(1).D(1).B(0xB0, 0x02)
+                .Test(6, 3, 0, "GRDC", 18, 3, 6, 25, 30, 600, 700).W(9, 9, 26, 100, 27, 200)
+                .B(0x99, 0xAA).ToArray());
+            var messages = new List<string>();
+
+            Assert.Equal(DialogResult.OK, Transfer(new RebarForm(), messages).DialogResult);
+
+            var gridC = PublicData.listDataGridC.Single();
+            Assert.Equal("1:26@100 2:27@200", Pts(gridC.PointList));
+            Assert.Empty(gridC.PointListY);
+        }
+
+        [Fact]
+        public void AFirstChunkOfFourBytesWaitsForTheRestOfTheTransfer()
+        {
+            byte[] dump = FullDump();
+            var messages = new List<string>();
+            using (var dt = new DataTransfer())
+            using (TestUtil.MessageBoxes(DialogResult.OK, messages))
+            {
+                PublicData.listByteData.AddRange(dump.Take(4));
+                TestUtil.Call(dt, "ReceiveAndProcessingDataFromCOM");
+                Assert.Equal(DialogResult.None, dt.DialogResult);
+                PublicData.listByteData.AddRange(dump.Skip(4));
+                TestUtil.Call(dt, "ReceiveAndProcessingDataFromCOM");
+                Assert.Equal(DialogResult.OK, dt.DialogResult);
+            }
+            Assert.Empty(messages);
+            Assert.Equal("CG0007", PublicData.listDataNormal.Single().Name);
         }
 
         [Fact]

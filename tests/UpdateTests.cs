@@ -103,7 +103,9 @@ namespace 钢筋检测分析软件.Tests
                     server.Stop();
                     TestUtil.Call(form, "本软件升级ToolStripMenuItem_Click", null, EventArgs.Empty);
                 }
-                Assert.Equal(new[] { "软件已经是最新版本！", "没有可用更新！" }, texts.ToArray());
+                Assert.Equal(2, texts.Count);
+                Assert.Equal("软件已经是最新版本！", texts[0]);
+                Assert.StartsWith("检查更新失败：", texts[1]);
             }
             finally
             {

@@ -199,7 +199,7 @@ namespace System.IO.Ports
             if (f < 0)
                 return;
             fd = -1;
-            // The reader sees fd < 0 within one poll interval. Close is also called from a
+            // The reader sees fd < 0 within one poll interval. Close may also be called from a
             // DataReceived handler, that is on the reader thread itself, which must not wait for
             // itself.
             if (Thread.CurrentThread != reader)
