@@ -11,7 +11,7 @@ namespace FlashUpdate
         /// <summary>
         /// 升级网站的默认地址（占位地址），可在“升级网址设置”中修改。
         /// </summary>
-        public static string urlDefaut = "http://update.example/update";
+        public static string urlDefault = "http://update.example/update";
 
         public Form1()
         {

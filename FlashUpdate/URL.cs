@@ -15,7 +15,7 @@ namespace FlashUpdate
         /// </summary>
         public static string ReadSetUrl()
         {
-            string url = Form1.urlDefaut;
+            string url = Form1.urlDefault;
             if (File.Exists(urlFile))
             {
                 url = File.ReadAllText(urlFile).Trim();

@@ -11,7 +11,7 @@ namespace 钢筋检测分析软件
         public static List<DataNormal> lsNormalChecked = new List<DataNormal>();
         public static List<DataGrid> lsGridChecked = new List<DataGrid>();
         public static List<DataProfile> lsProfileChecked = new List<DataProfile>();
-        public static List<DataJGJ> lsJGJCheked = new List<DataJGJ>();
+        public static List<DataJGJ> lsJGJChecked = new List<DataJGJ>();
         public static List<DataSignal> lsSignalChecked = new List<DataSignal>();
         public static List<DataImage> lsImageChecked = new List<DataImage>();
         public static List<DataThick> lsThickChecked = new List<DataThick>();
@@ -22,9 +22,10 @@ namespace 钢筋检测分析软件
         public static  List<DataPlane> lsPlaneChecked = new List<DataPlane>();
 
         /// <summary>
-        /// Count of picked records; starts at 0 and nothing here ties it to the list sizes.
+        /// Report mode set by the tick rules: 1 normal, grid, profile or signal records, 2 JGJ,
+        /// 3 image, 7 line, grid or profile, 8 diameter, 9 plane, 10 thickness, 0 nothing ticked.
         /// </summary>
-        public static int checkedNum=0;
+        public static int reportMode=0;
 
     }
 }

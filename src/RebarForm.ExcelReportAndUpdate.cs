@@ -28,7 +28,7 @@ namespace 钢筋检测分析软件
                 reportExcel.SetCellValue(sheetName, row, 8, "平均厚度(mm)");
                 reportExcel.SetCellValue(sheetName, row, 9, "平均间距(mm)");
                 reportExcel.SetCellValue(sheetName, row, 10, "合格率");
-                reportExcel.SetCellProperty(sheetName, row, 6, row, 10, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+                reportExcel.SetCellProperty(sheetName, row, 6, row, 10, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
                 reportExcel.SetCellBackColor(sheetName, row, 6, row, 10, Microsoft.Office.Interop.Excel.XlRgbColor.rgbYellow);
 
                 reportExcel.SetCellValue(sheetName, row + 2, 6, "序号");
@@ -36,7 +36,7 @@ namespace 钢筋检测分析软件
                 reportExcel.SetCellValue(sheetName, row + 2, 8, "位置");
                 reportExcel.SetCellValue(sheetName, row + 2, 9, "间距");
                 reportExcel.SetCellValue(sheetName, row + 2, 10, "合格");
-                reportExcel.SetCellProperty(sheetName, row + 2, 6, row + 2, 10, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+                reportExcel.SetCellProperty(sheetName, row + 2, 6, row + 2, 10, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
                 reportExcel.SetCellBackColor(sheetName, row + 2, 6, row + 2, 10, Microsoft.Office.Interop.Excel.XlRgbColor.rgbLightGreen);
             }
         }
@@ -73,49 +73,49 @@ namespace 钢筋检测分析软件
                 reportExcel.SetCellRowHeight(sheetName, 1, 1, 20);
                 reportExcel.SetCellValue(sheetName, 1, 1, "X方向数据");
                 reportExcel.SetCellValue(sheetName, 1, 6, "Y方向数据");
-                reportExcel.SetCellProperty(sheetName, 1, 1, 1, 10, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter, true);
+                reportExcel.SetCellProperty(sheetName, 1, 1, 1, 10, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter, true);
                 reportExcel.SetCellAlign(sheetName, 1, 1, 1, 10, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
                 reportExcel.SetCellBorders(sheetName, 1, 1, 1, 10);
             }
         }
 
-        private static void WriteReportExcelThick(ReportExcel reportExcel, string sheetName, DataNormal dn, List<PointInfo> lp, int row, int colum)
+        private static void WriteReportExcelThick(ReportExcel reportExcel, string sheetName, DataNormal dn, List<PointInfo> lp, int row, int column)
         {
-            int avg_thick = 0;
-            int avg_position = 0;//平均间距
+            int sumThick = 0;
+            int sumSpace = 0;//平均间距
             for (int i = 0; i < lp.Count; i++)
             {
                 // 序号
-                reportExcel.SetCellValue(sheetName, row + 2 + i, colum, i + 1);
-                reportExcel.SetCellValue(sheetName, row + 2 + i, colum + 1, lp[i].Thick.ToString());
+                reportExcel.SetCellValue(sheetName, row + 2 + i, column, i + 1);
+                reportExcel.SetCellValue(sheetName, row + 2 + i, column + 1, lp[i].Thick.ToString());
                 // 位置
-                reportExcel.SetCellValue(sheetName, row + 2 + i, colum + 2, lp[i].Position.ToString());
+                reportExcel.SetCellValue(sheetName, row + 2 + i, column + 2, lp[i].Position.ToString());
                 // 间距
                 string pitch = i == 0 ? "" : ((lp[i].Position - (lp[i - 1].Position)).ToString());
-                reportExcel.SetCellValue(sheetName, row + 2 + i, colum + 3, pitch);
+                reportExcel.SetCellValue(sheetName, row + 2 + i, column + 3, pitch);
                 // 平均厚度
-                avg_thick += lp[i].Thick;
-                avg_position += i == 0 ? 0 : lp[i].Position - lp[i - 1].Position;
+                sumThick += lp[i].Thick;
+                sumSpace += i == 0 ? 0 : lp[i].Position - lp[i - 1].Position;
                 // 合格
                 if (lp[i].Qualified == 1)
                 {
-                    reportExcel.SetCellValue(sheetName, row + 2 + i, colum + 4, "是");
+                    reportExcel.SetCellValue(sheetName, row + 2 + i, column + 4, "是");
                 }
                 else
                 {
-                    reportExcel.SetCellValue(sheetName, row + 2 + i, colum + 4, "否");
+                    reportExcel.SetCellValue(sheetName, row + 2 + i, column + 4, "否");
                 }
             }
 
             if (lp.Count > 0)
             {
-                reportExcel.SetCellValue(sheetName, row, colum + 2, (avg_thick / lp.Count));
-                if(lp.Count>1) reportExcel.SetCellValue(sheetName, row, colum + 3, (avg_position / (lp.Count-1)));
+                reportExcel.SetCellValue(sheetName, row, column + 2, (sumThick / lp.Count));
+                if(lp.Count>1) reportExcel.SetCellValue(sheetName, row, column + 3, (sumSpace / (lp.Count-1)));
                 string pass = (Convert.ToDouble(lp.Count(p => p.Qualified == 1)) / lp.Count * 100).ToString("0.00") + "%";
-                reportExcel.SetCellValue(sheetName, row, colum + 4, pass);
+                reportExcel.SetCellValue(sheetName, row, column + 4, pass);
             }
-            reportExcel.SetCellAlign(sheetName, 1, 1, lp.Count + row + 1, colum + 4, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
-            reportExcel.SetCellBorders(sheetName, 1, 1, lp.Count + row + 1, colum + 4);
+            reportExcel.SetCellAlign(sheetName, 1, 1, lp.Count + row + 1, column + 4, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
+            reportExcel.SetCellBorders(sheetName, 1, 1, lp.Count + row + 1, column + 4);
         }
 
         private void CreateExcelReportNormal()
@@ -165,15 +165,15 @@ namespace 钢筋检测分析软件
             // 构件名称和描述(row, column)
             report.UniteCells(sheetName, 1, 1, 3, 1);
             report.SetCellValue(sheetName, 1, 1, "构件名称和描述");
-            report.SetCellProperty(sheetName, 1, 1, 3, 1, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 1, 3, 1, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 设计值
             report.UniteCells(sheetName, 1, 2, 3, 2);
             report.SetCellValue(sheetName, 1, 2, "设计厚度(mm)");
-            report.SetCellProperty(sheetName, 1, 2, 3, 2, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 2, 3, 2, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 实测厚度
             report.UniteCells(sheetName, 1, 3, 1, 14);
             report.SetCellValue(sheetName, 1, 3, "实 测 厚 度 (mm)");
-            report.SetCellProperty(sheetName, 1, 3,1,4, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 3,1,4, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
 
             // 1 2 3 平均
             report.UniteCells(sheetName, 2, 3, 2, 5);
@@ -194,26 +194,26 @@ namespace 钢筋检测分析软件
             report.SetCellAlign(sheetName, 2, 3, 3, 14, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
     
             // 确定行数
-            List<int> list = new List<int>();
-            list.Add(4);
-            for (int i = 0; i < ImportWordData.lsJGJCheked.Count; i++)
+            List<int> startRows = new List<int>();
+            startRows.Add(4);
+            for (int i = 0; i < ImportWordData.lsJGJChecked.Count; i++)
             {
-                int row = (ImportWordData.lsJGJCheked[i].PointJGJList.Count -1) / 4 +1;
-                report.UniteCells(sheetName, list[i], 1, list[i] + row - 1, 1);
-                report.UniteCells(sheetName, list[i], 2, list[i] + row - 1, 2);
-                report.SetCellValue(sheetName, list[i], 1, ImportWordData.lsJGJCheked[i].Name + "(" + ImportWordData.lsJGJCheked[i].Description + ")");
-                report.SetCellValue(sheetName, list[i], 2, ImportWordData.lsJGJCheked[i].SetThick.ToString());
-                for (int j = 0; j < ImportWordData.lsJGJCheked[i].PointJGJList.Count; j++)
+                int rowCount = (ImportWordData.lsJGJChecked[i].PointJGJList.Count -1) / 4 +1;
+                report.UniteCells(sheetName, startRows[i], 1, startRows[i] + rowCount - 1, 1);
+                report.UniteCells(sheetName, startRows[i], 2, startRows[i] + rowCount - 1, 2);
+                report.SetCellValue(sheetName, startRows[i], 1, ImportWordData.lsJGJChecked[i].Name + "(" + ImportWordData.lsJGJChecked[i].Description + ")");
+                report.SetCellValue(sheetName, startRows[i], 2, ImportWordData.lsJGJChecked[i].SetThick.ToString());
+                for (int j = 0; j < ImportWordData.lsJGJChecked[i].PointJGJList.Count; j++)
                 {
-                    report.SetCellValue(sheetName, list[i] + j / 4, 3 + j % 4 * 3, ImportWordData.lsJGJCheked[i].PointJGJList[j].Thick1.ToString());
-                    report.SetCellValue(sheetName, list[i] + j / 4, 4 + j % 4 * 3, ImportWordData.lsJGJCheked[i].PointJGJList[j].Thick2.ToString());
-                    report.SetCellValue(sheetName, list[i] + j / 4, 5 + j % 4 * 3, ImportWordData.lsJGJCheked[i].PointJGJList[j].Thick.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 4, 3 + j % 4 * 3, ImportWordData.lsJGJChecked[i].PointJGJList[j].Thick1.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 4, 4 + j % 4 * 3, ImportWordData.lsJGJChecked[i].PointJGJList[j].Thick2.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 4, 5 + j % 4 * 3, ImportWordData.lsJGJChecked[i].PointJGJList[j].Thick.ToString());
                 }
-                list.Add((list[i]) + row);
+                startRows.Add(startRows[i] + rowCount);
             }
     
-            report.SetCellAlign(sheetName, list[0], 2, list[list.Count - 1] - 1, 14, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
-            report.SetCellBorders(sheetName, 1, 1, list[list.Count - 1] - 1, 14);
+            report.SetCellAlign(sheetName, startRows[0], 2, startRows[startRows.Count - 1] - 1, 14, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
+            report.SetCellBorders(sheetName, 1, 1, startRows[startRows.Count - 1] - 1, 14);
         }
 
         private void CreateExcelReportLineGridProf()
@@ -254,15 +254,15 @@ namespace 钢筋检测分析软件
             // 构件名称和描述(row, column)
             report.UniteCells(sheetName, 1, 1, 2, 1);
             report.SetCellValue(sheetName, 1, 1, "构件名称和描述");
-            report.SetCellProperty(sheetName, 1, 1, 2, 1, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 1, 2, 1, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 设计值
             report.UniteCells(sheetName, 1, 2, 2, 2);
             report.SetCellValue(sheetName, 1, 2, "设计保护层厚度(mm)");
-            report.SetCellProperty(sheetName, 1, 2, 2, 2, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 2, 2, 2, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 实测厚度
             report.UniteCells(sheetName, 1, 3, 1, 8);
             report.SetCellValue(sheetName, 1, 3, "实 测 厚 度 (mm)");
-            report.SetCellProperty(sheetName, 1, 3, 1, 8, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 3, 1, 8, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
    
             // 1 2 3
             for (int i = 0; i < 6; i++)
@@ -272,25 +272,25 @@ namespace 钢筋检测分析软件
             report.SetCellAlign(sheetName, 2, 3, 2, 8, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
 
             // 确定行数
-            List<int> list = new List<int>();
-            list.Add(3);
+            List<int> startRows = new List<int>();
+            startRows.Add(3);
             for (int i = 0; i < ImportWordData.lsThickChecked.Count; i++)
             {
-                int row = (ImportWordData.lsThickChecked[i].PointList.Count - 1) / 6 + 1;
-                report.UniteCells(sheetName, list[i], 1, list[i] + row - 1, 1);
-                report.UniteCells(sheetName, list[i], 2, list[i] + row - 1, 2);
-                report.SetCellValue(sheetName, list[i], 1, ImportWordData.lsThickChecked[i].Name + "(" + ImportWordData.lsThickChecked[i].Description + ")");
-                report.SetCellValue(sheetName, list[i], 2, ImportWordData.lsThickChecked[i].SetThick.ToString());
+                int rowCount = (ImportWordData.lsThickChecked[i].PointList.Count - 1) / 6 + 1;
+                report.UniteCells(sheetName, startRows[i], 1, startRows[i] + rowCount - 1, 1);
+                report.UniteCells(sheetName, startRows[i], 2, startRows[i] + rowCount - 1, 2);
+                report.SetCellValue(sheetName, startRows[i], 1, ImportWordData.lsThickChecked[i].Name + "(" + ImportWordData.lsThickChecked[i].Description + ")");
+                report.SetCellValue(sheetName, startRows[i], 2, ImportWordData.lsThickChecked[i].SetThick.ToString());
                 for (int j = 0; j < ImportWordData.lsThickChecked[i].PointList.Count; j++)
                 {
-                    report.SetCellValue(sheetName, list[i] + j / 6, 3 + j % 6, ImportWordData.lsThickChecked[i].PointList[j].Thick.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 6, 3 + j % 6, ImportWordData.lsThickChecked[i].PointList[j].Thick.ToString());
                 }
-                list.Add((list[i]) + row);
+                startRows.Add(startRows[i] + rowCount);
             }
        
 
-            report.SetCellAlign(sheetName, list[0],2, list[list.Count - 1] - 1, 8, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
-            report.SetCellBorders(sheetName, 1,1, list[list.Count - 1] - 1, 8);
+            report.SetCellAlign(sheetName, startRows[0],2, startRows[startRows.Count - 1] - 1, 8, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
+            report.SetCellBorders(sheetName, 1,1, startRows[startRows.Count - 1] - 1, 8);
         }
 
         private void CreateExcelReportDiam()
@@ -310,15 +310,15 @@ namespace 钢筋检测分析软件
             // 构件名称和描述(row, column)
             report.UniteCells(sheetName, 1, 1, 3, 1);
             report.SetCellValue(sheetName, 1, 1, "构件名称和描述");
-            report.SetCellProperty(sheetName, 1, 1, 3, 1, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 1, 3, 1, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 设计值
             report.UniteCells(sheetName, 1, 2, 3, 2);
             report.SetCellValue(sheetName, 1, 2, "设计直径(mm)");
-            report.SetCellProperty(sheetName, 1, 2, 3, 2, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 2, 3, 2, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
             // 实测直径和厚度
             report.UniteCells(sheetName, 1, 3, 1, 12);
             report.SetCellValue(sheetName, 1, 3, "实测直径和厚度(mm)");
-            report.SetCellProperty(sheetName, 1, 3, 1, 4, 12, "宋体", 0, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
+            report.SetCellProperty(sheetName, 1, 3, 1, 4, 12, "宋体", Microsoft.Office.Interop.Excel.XlRgbColor.rgbBlack, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter,true);
 
             report.UniteCells(sheetName, 2, 3, 2, 4);
             report.UniteCells(sheetName, 2, 5, 2, 6);
@@ -339,25 +339,25 @@ namespace 钢筋检测分析软件
             report.SetCellAlign(sheetName, 2, 3, 3, 12, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
 
             // 确定行数
-            List<int> list = new List<int>();
-            list.Add(4);
+            List<int> startRows = new List<int>();
+            startRows.Add(4);
             for (int i = 0; i < ImportWordData.lsDiamChecked.Count; i++)
             {
-                int row = (ImportWordData.lsDiamChecked[i].PointList.Count - 1) / 5 + 1;
-                report.UniteCells(sheetName, list[i], 1, list[i] + row - 1, 1);
-                report.UniteCells(sheetName, list[i], 2, list[i] + row - 1, 2);
-                report.SetCellValue(sheetName, list[i], 1, ImportWordData.lsDiamChecked[i].Name + "(" + ImportWordData.lsDiamChecked[i].Description + ")");
-                report.SetCellValue(sheetName, list[i], 2, ImportWordData.lsDiamChecked[i].SetDiam.ToString());
+                int rowCount = (ImportWordData.lsDiamChecked[i].PointList.Count - 1) / 5 + 1;
+                report.UniteCells(sheetName, startRows[i], 1, startRows[i] + rowCount - 1, 1);
+                report.UniteCells(sheetName, startRows[i], 2, startRows[i] + rowCount - 1, 2);
+                report.SetCellValue(sheetName, startRows[i], 1, ImportWordData.lsDiamChecked[i].Name + "(" + ImportWordData.lsDiamChecked[i].Description + ")");
+                report.SetCellValue(sheetName, startRows[i], 2, ImportWordData.lsDiamChecked[i].SetDiam.ToString());
                 for (int j = 0; j < ImportWordData.lsDiamChecked[i].PointList.Count; j++)
                 {
-                    report.SetCellValue(sheetName, list[i] + j / 5, 3 + j % 5 * 2, ImportWordData.lsDiamChecked[i].PointList[j].Position.ToString());
-                    report.SetCellValue(sheetName, list[i] + j / 5, 4 + j % 5 * 2, ImportWordData.lsDiamChecked[i].PointList[j].Thick.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 5, 3 + j % 5 * 2, ImportWordData.lsDiamChecked[i].PointList[j].Position.ToString());
+                    report.SetCellValue(sheetName, startRows[i] + j / 5, 4 + j % 5 * 2, ImportWordData.lsDiamChecked[i].PointList[j].Thick.ToString());
                 }
-                list.Add((list[i]) + row);
+                startRows.Add(startRows[i] + rowCount);
             }
   
-            report.SetCellAlign(sheetName, list[0], 2, list[list.Count - 1] - 1, 12, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
-            report.SetCellBorders(sheetName, 1, 1, list[list.Count - 1] - 1, 12);
+            report.SetCellAlign(sheetName, startRows[0], 2, startRows[startRows.Count - 1] - 1, 12, Microsoft.Office.Interop.Excel.XlHAlign.xlHAlignCenter);
+            report.SetCellBorders(sheetName, 1, 1, startRows[startRows.Count - 1] - 1, 12);
         }
 
         private void 保存图片toolStripButton_Click(object sender, EventArgs e)
@@ -367,22 +367,20 @@ namespace 钢筋检测分析软件
             SaveFile.Title = "请选择图片存储位置";
             SaveFile.FileName = tabControlImage.SelectedTab.Text + ".bmp";
             SaveFile.Filter = "图片文件|*.bmp";
-            string strFilePath = "";
             if (SaveFile.ShowDialog() == DialogResult.OK)
             {
-                strFilePath = SaveFile.FileName;
-                File.Copy(DrawProfileMap.tempPath, strFilePath, true);
+                File.Copy(DrawProfileMap.tempPath, SaveFile.FileName, true);
             }
         }
 
         private void 仪器升级ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            p.StartInfo.FileName = fileExe;
-            pbool = p.Start();
-            p.WaitForExit();
-            pbool = !p.HasExited;
+            updaterProcess.StartInfo.FileName = fileExe;
+            updaterRunning = updaterProcess.Start();
+            updaterProcess.WaitForExit();
+            updaterRunning = !updaterProcess.HasExited;
         }
-        private bool IsCompareVer(string originVer, string localVer)
+        private bool IsNewerVersion(string originVer, string localVer)
         {
             bool isNew = false;
 
@@ -422,7 +420,7 @@ namespace 钢筋检测分析软件
             string targetFile;
             string tempVerFile = System.IO.Path.GetTempPath() + "verSoft.cfg";
 
-            targetFile = url + (@"/soft/" + "verSoft.cfg");
+            targetFile = url + "/soft/verSoft.cfg";
             //如果是https网址时要加上这几句
             if (targetFile.Contains("https"))
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
@@ -444,10 +442,10 @@ namespace 钢筋检测分析软件
                             int indexofV = str.LastIndexOf("v");
                             if (String.Equals(exe, exeName))
                             {
-                                if (IsCompareVer(str.Substring(indexofV), sofeVer))
+                                if (IsNewerVersion(str.Substring(indexofV), softVer))
                                 {
-                                    DialogResult R = MessageBox.Show("发现新版本软件" + str.Substring(indexofV) + "，是否更新软件！", "软件更新", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                    if (R == DialogResult.Yes)
+                                    DialogResult answer = MessageBox.Show("发现新版本软件" + str.Substring(indexofV) + "，是否更新软件！", "软件更新", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                    if (answer == DialogResult.Yes)
                                     {
                                         haveNew = true;
                                         break;
@@ -464,10 +462,10 @@ namespace 钢筋检测分析软件
                 if (haveNew)
                 {
                     //  本次要下载的文件的完整路径
-                    string url0 = url + (@"/soft/" + exeName)  ;
+                    string exeUrl = url + "/soft/" + exeName;
                     //本地临时存储地址
                     string tempPath = System.IO.Path.GetTempPath() + exeName;
-                    DownLoadForm f = new DownLoadForm(url0, tempPath);
+                    DownLoadForm f = new DownLoadForm(exeUrl, tempPath);
                     f.ShowDialog();
                 }
             }
@@ -479,13 +477,12 @@ namespace 钢筋检测分析软件
 
         private void 本软件升级ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string url = Form1.urlDefaut;
             string targetFile;
             string tempVerFile = System.IO.Path.GetTempPath() + "verSoft.cfg";
 
-            url = ReadConfigUrl();
+            string url = ReadConfigUrl();
 
-            targetFile = url + (@"/soft/" + "verSoft.cfg");
+            targetFile = url + "/soft/verSoft.cfg";
             //如果是https网址时要加上这几句
             if (targetFile.Contains("https"))
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
@@ -507,10 +504,10 @@ namespace 钢筋检测分析软件
                             int indexofV = str.LastIndexOf("v");
                             if (String.Equals(exe, exeName))
                             {
-                                if (IsCompareVer(str.Substring(indexofV), sofeVer))
+                                if (IsNewerVersion(str.Substring(indexofV), softVer))
                                 {
-                                    DialogResult R = MessageBox.Show("发现新版本软件" + str.Substring(indexofV) + "，是否更新软件！", "软件更新", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                                    if (R == DialogResult.Yes)
+                                    DialogResult answer = MessageBox.Show("发现新版本软件" + str.Substring(indexofV) + "，是否更新软件！", "软件更新", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                    if (answer == DialogResult.Yes)
                                     {
                                         haveNew = true;
                                         break;
@@ -532,10 +529,10 @@ namespace 钢筋检测分析软件
                 if (haveNew)
                 {
                     //  本次要下载的文件的完整路径
-                    string url0 = url + (@"/soft/" + exeName );
+                    string exeUrl = url + "/soft/" + exeName;
                     //本地临时存储地址
                     string tempPath = System.IO.Path.GetTempPath() + PublicData.exeName;
-                    DownLoadForm f = new DownLoadForm(url0, tempPath);
+                    DownLoadForm f = new DownLoadForm(exeUrl, tempPath);
                     f.ShowDialog();
                 }
                 else
@@ -549,17 +546,14 @@ namespace 钢筋检测分析软件
 
         public static string ReadConfigUrl()
         {
-            string url = Form1.urlDefaut;
-
-            url = URL.ReadSetUrl();
-            return url;
+            return URL.ReadSetUrl();
         }
 
         public void WriteNameAndVerToFile()
         {
             using (StreamWriter sw = new StreamWriter(@".\..\..\..\" + exeName + ".txt"))
             {
-                sw.WriteLine(exeName + ":" + sofeVer);
+                sw.WriteLine(exeName + ":" + softVer);
             }
         }
 

@@ -156,14 +156,14 @@ namespace 钢筋检测分析软件
 						// the first character of the part before '-' are the 1-based row, the
 						// part after is the 1-based position. E.g. "R2-5" gives row 1, position 4,
 						// and "R12-5" gives row 11.
-						string kName = this.dataGridViewX.Rows[index].Cells["ColumnNum"].Value.ToString();
-						string[] sp = kName.Split('-');
+						string pointLabel = this.dataGridViewX.Rows[index].Cells["ColumnNum"].Value.ToString();
+						string[] sp = pointLabel.Split('-');
 						char[] letter = sp[0].ToCharArray();
-						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
+						int position = Convert.ToInt32(sp[1]) - 1;
+						int rowNum = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataImage[selectedIndex].PointsRowList)
 						{
-							if (row.RowNum == num)
+							if (row.RowNum == rowNum)
 							{
 								// A row is never emptied by this menu; its last remaining point is
 								// kept.
@@ -186,17 +186,17 @@ namespace 钢筋检测分析软件
 					index = this.dataGridViewY.CurrentCell.RowIndex;
 					if (MessageBox.Show("是否删除当前选中的测点？", "提示信息！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 					{
-						string kName = this.dataGridViewY.Rows[index].Cells["ColumnNumY"].Value.ToString();
-						string[] sp = kName.Split('-');
+						string pointLabel = this.dataGridViewY.Rows[index].Cells["ColumnNumY"].Value.ToString();
+						string[] sp = pointLabel.Split('-');
 						char[] letter = sp[0].ToCharArray();
-						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
+						int position = Convert.ToInt32(sp[1]) - 1;
+						int rowNum = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataImage[selectedIndex].PointsRowListY)
 						{
 							// Y rows are matched by RowNum modulo (Area_Id + 2), so rows that
 							// repeat every Area_Id + 2 entries all match the same displayed row.
-							// E.g. with Area_Id 1, rows 1, 4 and 7 all match num 1.
-							if (row.RowNum % (PublicData.listDataImage[selectedIndex].Area_Id + 2) == num)
+							// E.g. with Area_Id 1, rows 1, 4 and 7 all match rowNum 1.
+							if (row.RowNum % (PublicData.listDataImage[selectedIndex].Area_Id + 2) == rowNum)
 							{
 								if (row.PointList.Count > 1)
 								{
@@ -250,14 +250,14 @@ namespace 钢筋检测分析软件
 					}
 					if (MessageBox.Show("是否删除当前选中的测点？", "提示信息！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 					{
-						string kName = this.dataGridViewX.Rows[index].Cells["ColumnNum"].Value.ToString();
-						string[] sp = kName.Split('-');
+						string pointLabel = this.dataGridViewX.Rows[index].Cells["ColumnNum"].Value.ToString();
+						string[] sp = pointLabel.Split('-');
 						char[] letter = sp[0].ToCharArray();
-						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
+						int position = Convert.ToInt32(sp[1]) - 1;
+						int rowNum = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataPlane[selectedIndex].PointsRowList)
 						{
-							if (row.RowNum == num)
+							if (row.RowNum == rowNum)
 							{
 								if (row.PointList.Count > 1)
 								{
@@ -276,14 +276,14 @@ namespace 钢筋检测分析软件
 					index = this.dataGridViewY.CurrentCell.RowIndex;
 					if (MessageBox.Show("是否删除当前选中的测点？", "提示信息！", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
 					{
-						string kName = this.dataGridViewY.Rows[index].Cells["ColumnNumY"].Value.ToString();
-						string[] sp = kName.Split('-');
+						string pointLabel = this.dataGridViewY.Rows[index].Cells["ColumnNumY"].Value.ToString();
+						string[] sp = pointLabel.Split('-');
 						char[] letter = sp[0].ToCharArray();
-						int num; int position = Convert.ToInt32(sp[1]) - 1;
-						num = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
+						int position = Convert.ToInt32(sp[1]) - 1;
+						int rowNum = Convert.ToInt32(new string(letter, 1, letter.Length - 1)) - 1;
 						foreach (PointsRowImage row in PublicData.listDataPlane[selectedIndex].PointsRowListY)
 						{
-							if (row.RowNum % (PublicData.listDataPlane[selectedIndex].Area_Id + 2) == num)
+							if (row.RowNum % (PublicData.listDataPlane[selectedIndex].Area_Id + 2) == rowNum)
 							{
 								if (row.PointList.Count > 1)
 								{
@@ -516,10 +516,10 @@ namespace 钢筋检测分析软件
 			// otherwise the drop is refused. The extension match is case sensitive.
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))//判断拖进来的是否是文件
 			{  
-				string[] str = (string[])e.Data.GetData(DataFormats.FileDrop); //取到拖进来的文件 
-				for (int i = 0; i < str.Length; i++)
+				string[] files = (string[])e.Data.GetData(DataFormats.FileDrop); //取到拖进来的文件 
+				for (int i = 0; i < files.Length; i++)
 				{ //判断文件扩展名是不是*.zgjy
-					string extensionName = Path.GetExtension(str[i]);
+					string extensionName = Path.GetExtension(files[i]);
 					if (extensionName == ".zgjy")
 					{
 						e.Effect = DragDropEffects.Copy;
@@ -535,14 +535,14 @@ namespace 钢筋检测分析软件
 			string path = "";
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))//判断拖进来的是否是文件
 			{
-				string[] str = (string[])e.Data.GetData(DataFormats.FileDrop); //取到拖进来的文件 
-				for (int i = 0; i < str.Length; i++)
+				string[] files = (string[])e.Data.GetData(DataFormats.FileDrop); //取到拖进来的文件 
+				for (int i = 0; i < files.Length; i++)
 				{ 
-					string extensionName = Path.GetExtension(str[i]);
+					string extensionName = Path.GetExtension(files[i]);
 					// Only the first .zgjy file in the drop is opened; any others are ignored.
 					if (extensionName == ".zgjy")
 					{
-						path = str[i];
+						path = files[i];
 						break;
 					}
 				}
@@ -566,8 +566,7 @@ namespace 钢筋检测分析软件
 		private void RebarForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			//判断数据是否进行了更改
-			bool bIsChanged = IsDataChanged();
-			if (bIsChanged == true)
+			if (IsDataChanged())
 			{
 				// Cancel keeps the form open and returns before the process kill and temp file
 				// cleanup below, which run only when the form really closes.
@@ -589,10 +588,10 @@ namespace 钢筋检测分析软件
 					return;
 				}
 			}
-			//判断自动解密文件是否运行，运行则将其关闭
-			if (pbool)
+			//判断升级程序是否运行，运行则将其关闭
+			if (updaterRunning)
 			{
-				p.Kill();
+				updaterProcess.Kill();
 			}
 			//清空临时文件
 			DelTempFile();
@@ -630,7 +629,7 @@ namespace 钢筋检测分析软件
 			// Every checked list is cleared before collecting, so a report only sees members
 			// checked in the current tree.
 			ImportWordData.lsNormalChecked.Clear();
-			ImportWordData.lsJGJCheked.Clear();
+			ImportWordData.lsJGJChecked.Clear();
 			ImportWordData.lsGridChecked.Clear();
 			ImportWordData.lsProfileChecked.Clear();
 			ImportWordData.lsSignalChecked.Clear();
@@ -667,7 +666,7 @@ namespace 钢筋检测分析软件
 							string[] sp = System.Text.RegularExpressions.Regex.Split(nodeSon.Name, jgjNodeName);
 							int num = Convert.ToInt32(sp[1]);
 							
-							ImportWordData.lsJGJCheked.Add(PublicData.listDataJGJ[num]);
+							ImportWordData.lsJGJChecked.Add(PublicData.listDataJGJ[num]);
 						}
 					}
 				}
@@ -818,9 +817,9 @@ namespace 钢筋检测分析软件
 		private void ExcelToolStripButton_Click(object sender, EventArgs e)
 		{
 			AddCheckedData();
-			// Only some values of checkedNum produce an Excel report; 3, 9 and any other value do
+			// Only some values of reportMode produce an Excel report; 3, 9 and any other value do
 			// nothing.
-			switch (ImportWordData.checkedNum)
+			switch (ImportWordData.reportMode)
 			{
 				case 1:
 					CreateExcelReportNormal();//普通构件的excel报告

@@ -99,19 +99,19 @@ namespace 钢筋检测分析软件
                 //判断扫描模式
                 if (checkedNum1 > 0)
                 {
-                    ImportWordData.checkedNum = 1;
+                    ImportWordData.reportMode = 1;
                 }
                 else if (jgjCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 2;
+                    ImportWordData.reportMode = 2;
                 }
                 else if (imageCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 3;
+                    ImportWordData.reportMode = 3;
                 }
                 else
                 {
-                    ImportWordData.checkedNum = 0;
+                    ImportWordData.reportMode = 0;
                 }
             }
             else
@@ -180,23 +180,23 @@ namespace 钢筋检测分析软件
                 //判断扫描模式
                 if (checkedNum2 > 0)
                 {
-                    ImportWordData.checkedNum = 7;
+                    ImportWordData.reportMode = 7;
                 }
                 else if (diamCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 8;
+                    ImportWordData.reportMode = 8;
                 }
                 else if (planeCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 9;
+                    ImportWordData.reportMode = 9;
                 }
                 else if (thickCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 10;
+                    ImportWordData.reportMode = 10;
                 }
                 else
                 {
-                    ImportWordData.checkedNum = 0;
+                    ImportWordData.reportMode = 0;
                 }
             }
             // Parents are refreshed last, so that a refused tick shows as unticked in the folder
@@ -277,19 +277,19 @@ namespace 钢筋检测分析软件
                 //判断扫描模式
                 if (checkedNum1 > 0)
                 {
-                    ImportWordData.checkedNum = 1;
+                    ImportWordData.reportMode = 1;
                 }
                 else if (jgjCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 2;
+                    ImportWordData.reportMode = 2;
                 }
                  else if (imageCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 3;
+                    ImportWordData.reportMode = 3;
                 }
                 else
                 {
-                    ImportWordData.checkedNum = 0;
+                    ImportWordData.reportMode = 0;
                 }
             }
             else
@@ -353,23 +353,23 @@ namespace 钢筋检测分析软件
                 //判断扫描模式
                 if (checkedNum2 > 0)
                 {
-                    ImportWordData.checkedNum = 7;
+                    ImportWordData.reportMode = 7;
                 }
                 else if (diamCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 8;
+                    ImportWordData.reportMode = 8;
                 }
                 else if (planeCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 9;
+                    ImportWordData.reportMode = 9;
                 }
                 else if (thickCheckedNum > 0)
                 {
-                    ImportWordData.checkedNum = 10;
+                    ImportWordData.reportMode = 10;
                 }
                 else
                 {
-                    ImportWordData.checkedNum = 0;
+                    ImportWordData.reportMode = 0;
                 }
             }
             // Children are updated after the decision, so a refused folder untick spreads to all

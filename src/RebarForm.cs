@@ -42,7 +42,7 @@ namespace 钢筋检测分析软件
 
         public string savePath;
         public string softName;
-        public string sofeVer;
+        public string softVer;
         public string selectedTypeName;
         public int selectedIndex;
         //软件版本升级
@@ -52,8 +52,8 @@ namespace 钢筋检测分析软件
         List<string> historyList = new List<string>();
 
         private string fileExe = Application.StartupPath + "\\FlashUpdate.exe";
-        private Process p = new Process();
-        private bool pbool = false;
+        private Process updaterProcess = new Process();
+        private bool updaterRunning = false;
         public string companyName = "melvavo";
         public string autoCheckUrl = "http://calrenor.example/update";
 
@@ -217,15 +217,15 @@ namespace 钢筋检测分析软件
         {
             InitializeComponent();
 
-            locationPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData); ;
+            locationPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             menuPath = locationPath + "\\menuZGJY.ini";
             PublicData.offsetDataPath = locationPath + "\\offsetData.zdat";
 
             Control.CheckForIllegalCrossThreadCalls = false;
 
-            sofeVer = "v3.2.3";
+            softVer = "v3.2.3";
 
-            softName = this.Text + "-" + sofeVer;
+            softName = this.Text + "-" + softVer;
         }
 
         private void RebarForm_Load(object sender, EventArgs e)
@@ -237,7 +237,7 @@ namespace 钢筋检测分析软件
             this.Text = softName;
             statusStrip1.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
             当前版本StatusLabel.Alignment = ToolStripItemAlignment.Right;
-            当前版本StatusLabel.Text = "当前版本：" + sofeVer;
+            当前版本StatusLabel.Text = "当前版本：" + softVer;
 
             if (File.Exists(DrawProfileMap.tempPath))
                 File.Delete(DrawProfileMap.tempPath);
@@ -279,7 +279,7 @@ namespace 钢筋检测分析软件
 
         #region 序列化保存打开数据文件
         //历史记录存储路径
-        private void StoryHistory(string path)
+        private void StoreHistory(string path)
         {
             if (historyList.Contains(path))
             {
@@ -370,7 +370,7 @@ namespace 钢筋检测分析软件
 
         private void SaveHistoryAndInitSourceData(string path)
         {
-            StoryHistory(path);
+            StoreHistory(path);
             savePath = path;
             this.Text = softName + "-" + Path.GetFileName(path);
             sourceData.InitListData();//初始化打开数据末添加构件的偏差值为0

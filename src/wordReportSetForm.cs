@@ -33,7 +33,7 @@ namespace 钢筋检测分析软件
             // 按树中的顺序写入各类构件
             foreach (DataNormal dn in ImportWordData.lsNormalChecked)
                 WriteRecord(doc, dn, headPoint, PointRows(dn.PointList), null);
-            foreach (DataJGJ dj in ImportWordData.lsJGJCheked)
+            foreach (DataJGJ dj in ImportWordData.lsJGJChecked)
                 WriteRecord(doc, dj, headJGJ, dj.PointJGJList.Select((p, i) => new string[] { (i + 1).ToString(), p.Thick1.ToString(), p.Thick2.ToString(), p.Thick.ToString() }).ToList(), null);
             foreach (DataGrid dg in ImportWordData.lsGridChecked)
                 WriteRecord(doc, dg, headPoint, PointRows(dg.PointList), PointRows(dg.PointListY));

@@ -49,7 +49,7 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataGridC = empty.ListGridC;
             PublicData.listDataProfileC = empty.ListProfileC;
             PublicData.listDataPlane = empty.ListPlane;
-            ImportWordData.checkedNum = 0;
+            ImportWordData.reportMode = 0;
             PublicData.DoubleClickSptdFilePath = "";
         }
 
@@ -459,7 +459,7 @@ namespace 钢筋检测分析软件.Tests
         {
             Start(FileA());
             Tick(Tree["规程扫描"].Nodes[0]);
-            Assert.Equal(2, ImportWordData.checkedNum);
+            Assert.Equal(2, ImportWordData.reportMode);
 
             List<string> texts = new List<string>();
             using (TestUtil.MessageBoxes(DialogResult.OK, texts))
@@ -467,11 +467,11 @@ namespace 钢筋检测分析软件.Tests
                 Tick(Tree["常规扫描"].Nodes[0]);
                 Assert.False(Tree["常规扫描"].Nodes[0].Checked);
                 Assert.Equal(0, form.norCheckedNum);
-                Assert.Equal(2, ImportWordData.checkedNum);
+                Assert.Equal(2, ImportWordData.reportMode);
 
                 Tick(Tree["常规扫描"]);
                 Assert.False(Tree["常规扫描"].Nodes[1].Checked);
-                Assert.Equal(2, ImportWordData.checkedNum);
+                Assert.Equal(2, ImportWordData.reportMode);
             }
             Assert.Equal(2, texts.Count);
             Assert.All(texts, t => Assert.Contains("不能做到同一个报告中", t));
@@ -488,12 +488,12 @@ namespace 钢筋检测分析软件.Tests
                 Assert.Empty(texts);
                 Assert.True(Tree["厚度测试"].Nodes.Cast<TreeNode>().All(n => n.Checked));
                 Assert.Equal(2, form.thickCheckedNum);
-                Assert.Equal(10, ImportWordData.checkedNum);
+                Assert.Equal(10, ImportWordData.reportMode);
 
                 Tick(Tree["单线测试"].Nodes[0]);
                 Assert.Single(texts);
                 Assert.Equal(0, form.lineCheckedNum);
-                Assert.Equal(10, ImportWordData.checkedNum);
+                Assert.Equal(10, ImportWordData.reportMode);
             }
         }
 

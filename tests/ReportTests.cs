@@ -34,7 +34,7 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataPlane = new List<DataPlane>();
             PublicData.offsetPositiveBan = 8;
             PublicData.offsetNegativeBan = -5;
-            ImportWordData.checkedNum = 0;
+            ImportWordData.reportMode = 0;
             form = new RebarForm();
             tree = TestUtil.Get<TreeView>(form, "treeViewMenu");
         }
@@ -132,7 +132,7 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataNormal.Add(Rec<DataNormal>("板1", new[] { 20, 30, 40 }, new[] { 100, 250, 420 }));
             PublicData.listDataGrid.Add(Grid<DataGrid>("网格1"));
             ShowAndTick(form.norNodeName, form.gridNodeName);
-            Assert.Equal(1, ImportWordData.checkedNum);
+            Assert.Equal(1, ImportWordData.reportMode);
 
             var book = RunExcel();
 
@@ -156,7 +156,7 @@ namespace 钢筋检测分析软件.Tests
             j2.PointJGJList = new List<PointJGJ> { new PointJGJ { PointNum = 1, Thick1 = 30, Thick2 = 34, Thick = 32 } };
             PublicData.listDataJGJ.AddRange(new[] { j1, j2 });
             ShowAndTick(form.jgjNodeName);
-            Assert.Equal(2, ImportWordData.checkedNum);
+            Assert.Equal(2, ImportWordData.reportMode);
 
             var sheet = RunExcel()["保护层厚度记录表"];
 
@@ -174,7 +174,7 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataGridC.Add(Grid<DataGridC>("网格C1"));
             PublicData.listDataProfileC.Add(Rec<DataProfileC>("剖面C1", new[] { 19, 31 }, new[] { 0, 90 }));
             ShowAndTick(form.lineNodeName, form.gridNodeName, form.profNodeName);
-            Assert.Equal(7, ImportWordData.checkedNum);
+            Assert.Equal(7, ImportWordData.reportMode);
 
             var book = RunExcel();
 
@@ -189,7 +189,7 @@ namespace 钢筋检测分析软件.Tests
         {
             PublicData.listDataDiam.Add(Rec<DataDiam>("直径1", new[] { 30, 31, 32, 33, 34, 35 }, new[] { 16, 18, 20, 22, 25, 28 }));
             ShowAndTick(form.diamNodeName);
-            Assert.Equal(8, ImportWordData.checkedNum);
+            Assert.Equal(8, ImportWordData.reportMode);
 
             var sheet = RunExcel()["保护层厚度记录表"];
 
@@ -205,7 +205,7 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataThick.Add(Rec<DataThick>("厚度1", new[] { 21, 22, 23, 24, 25, 26, 27 }, new int[7]));
             PublicData.listDataThick.Add(Rec<DataThick>("厚度2", new[] { 40 }, new int[1]));
             ShowAndTick(form.thickNodeName);
-            Assert.Equal(10, ImportWordData.checkedNum);
+            Assert.Equal(10, ImportWordData.reportMode);
 
             var sheet = RunExcel()["保护层厚度记录表"];
 
@@ -222,7 +222,7 @@ namespace 钢筋检测分析软件.Tests
             di.PointsRowListY = new List<PointsRowImage>();
             PublicData.listDataImage.Add(di);
             ShowAndTick(form.imageNodeName);
-            Assert.Equal(3, ImportWordData.checkedNum);
+            Assert.Equal(3, ImportWordData.reportMode);
 
             Assert.Empty(RunExcel());
         }

@@ -20,10 +20,10 @@ namespace 钢筋检测分析软件.Tests
         public void IsCompareVer_OnlyNewerVersionCounts()
         {
             RebarForm form = new RebarForm();
-            Assert.True((bool)TestUtil.Call(form, "IsCompareVer", "v3.2.4", "v3.2.3"));
-            Assert.True((bool)TestUtil.Call(form, "IsCompareVer", "V4.0.0", "v3.2.3"));
-            Assert.False((bool)TestUtil.Call(form, "IsCompareVer", "v3.1.9", "v3.2.3"));
-            Assert.False((bool)TestUtil.Call(form, "IsCompareVer", "v3.2.3", "v3.2.3"));
+            Assert.True((bool)TestUtil.Call(form, "IsNewerVersion", "v3.2.4", "v3.2.3"));
+            Assert.True((bool)TestUtil.Call(form, "IsNewerVersion", "V4.0.0", "v3.2.3"));
+            Assert.False((bool)TestUtil.Call(form, "IsNewerVersion", "v3.1.9", "v3.2.3"));
+            Assert.False((bool)TestUtil.Call(form, "IsNewerVersion", "v3.2.3", "v3.2.3"));
         }
 
         [Fact]
@@ -33,8 +33,8 @@ namespace 钢筋检测分析软件.Tests
             try
             {
                 File.Delete(UrlFile);
-                Assert.Equal(Form1.urlDefaut, URL.ReadSetUrl());
-                Assert.Equal(Form1.urlDefaut, RebarForm.ReadConfigUrl());
+                Assert.Equal(Form1.urlDefault, URL.ReadSetUrl());
+                Assert.Equal(Form1.urlDefault, RebarForm.ReadConfigUrl());
 
                 SaveThroughServer("http://127.0.0.1:8123/update");
                 Assert.Equal("http://127.0.0.1:8123/update", URL.ReadSetUrl());
