@@ -51,7 +51,7 @@ namespace 钢筋检测分析软件
         /// <summary>
         /// 填入两个文本框的初始值
         /// </summary>
-        public void GetValueToTextBox(string first, string second)
+        public void SetTextBoxValues(string first, string second)
         {
             this.txtFirst.Text = first;
             this.txtSecond.Text = second;
@@ -60,7 +60,7 @@ namespace 钢筋检测分析软件
         /// <summary>
         /// 更换两个文本框前的标签文字
         /// </summary>
-        public void SetLableText(string first, string second)
+        public void SetLabelText(string first, string second)
         {
             this.labFirst.Text = first;
             this.labSecond.Text = second;

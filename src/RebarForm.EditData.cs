@@ -13,11 +13,11 @@ namespace 钢筋检测分析软件
         private void 修改测点MToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ModifyValues modif = new ModifyValues();
-            modif.Icon = 钢筋检测分析软件.Properties.Resources.edit_i;
+            modif.Icon = Properties.Resources.edit_i;
             modif.Text = "修改数据";
             // The dialog is placed relative to the data grid, so it opens next to the table being
             // edited.
-            modif.Location = GetDataGridViewLocation();
+            modif.Location = GetEditDialogLocation();
 
             if (this.tabControlData.SelectedIndex == 0)
             {
@@ -47,7 +47,7 @@ namespace 钢筋检测分析软件
                     int n = this.dataGridViewY.CurrentCell.RowIndex;  //当前行索引号
                     // In the Y table the first box always holds thickness and the second holds
                     // position, whatever the record type.
-                    modif.GetValueToTextBox(
+                    modif.SetTextBoxValues(
                         dataGridViewY.Rows[n].Cells[this.ColumnThickY.Name].Value.ToString(),
                         dataGridViewY.Rows[n].Cells[this.ColumnPositionY.Name].Value.ToString());
 
@@ -104,8 +104,8 @@ namespace 钢筋检测分析软件
             {
                 // JGJ points have two thickness readings, 1-1 and 1-2. Both are shown in the two
                 // boxes in place of thickness and position.
-                mdv.SetLableText("厚度(1-1):", "厚度(1-2):");
-                mdv.GetValueToTextBox(
+                mdv.SetLabelText("厚度(1-1):", "厚度(1-2):");
+                mdv.SetTextBoxValues(
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick1.Name].Value.ToString(),
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick2.Name].Value.ToString());
             }
@@ -113,8 +113,8 @@ namespace 钢筋检测分析软件
             {
                 // A thickness record has a single value. The second box is filled with the same
                 // value and then hidden, and only ThickValue is stored later.
-                mdv.SetLableText("厚度(mm)", "厚度(mm)");
-                mdv.GetValueToTextBox(
+                mdv.SetLabelText("厚度(mm)", "厚度(mm)");
+                mdv.SetTextBoxValues(
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
                 mdv.VisibleSecondLineWidget(false);
@@ -124,15 +124,15 @@ namespace 钢筋检测分析软件
                 // For diameter records the first box shows the diameter and the second shows the
                 // thickness. This is the reverse of the stored fields, which is why the values are
                 // swapped on write-back.
-                mdv.SetLableText("直径(mm)", "厚度(mm)");
-                mdv.GetValueToTextBox(
+                mdv.SetLabelText("直径(mm)", "厚度(mm)");
+                mdv.SetTextBoxValues(
                     this.dataGridViewX.Rows[n].Cells[this.ColumnDiam.Name].Value.ToString(),
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
             }
             else
             {
                 // All remaining types show thickness in the first box and position in the second.
-                mdv.GetValueToTextBox(
+                mdv.SetTextBoxValues(
                     this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                     this.dataGridViewX.Rows[n].Cells[this.ColumnPosition.Name].Value.ToString());
             }
@@ -231,7 +231,7 @@ namespace 钢筋检测分析软件
         private void 插入测点上PToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ModifyValues modif = new ModifyValues();
-            modif.Location = GetDataGridViewLocation();
+            modif.Location = GetEditDialogLocation();
 
             if (this.tabControlData.SelectedIndex == 0)
             {
@@ -242,29 +242,29 @@ namespace 钢筋检测分析软件
                     int n = this.dataGridViewX.CurrentCell.RowIndex;
                     if (this.selectedTypeName == this.jgjNodeName)
                     {
-                        modif.SetLableText("厚度(1-1):", "厚度(1-2):");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("厚度(1-1):", "厚度(1-2):");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick1.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick2.Name].Value.ToString());
                     }
                     else if (this.selectedTypeName == this.thickNodeName)
                     {
-                        modif.SetLableText("厚度(mm)", "厚度(mm)");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("厚度(mm)", "厚度(mm)");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
                         modif.VisibleSecondLineWidget(false);
                     }
                     else if (this.selectedTypeName == this.diamNodeName)
                     {
-                        modif.SetLableText("直径(mm)", "厚度(mm)");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("直径(mm)", "厚度(mm)");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnDiam.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
                     }
                     else
                     {
-                        modif.GetValueToTextBox(
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnPosition.Name].Value.ToString());
                     }
@@ -328,20 +328,19 @@ namespace 钢筋检测分析软件
                             // letter in the part before '-' give the 1-based row. The part after
                             // '-' gives the 1-based point number. For example, a label "x2-5"
                             // gives row 1 and point index 4, and "x12-5" gives row 11.
-                            string sgl = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
-                            string[] str = sgl.Split('-');
+                            string pointLabel = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
+                            string[] str = pointLabel.Split('-');
                             char[] chars = str[0].ToCharArray();
-                            int num1;
-                            int num2 = Convert.ToInt32(str[1])-1;
-                            num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
+                            int pointNum = Convert.ToInt32(str[1])-1;
+                            int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowList)
                             {
                                 // The point is inserted into every row whose RowNum matches, at
                                 // the labelled position, which puts it above the selected point.
-                                if (row.RowNum == num1)
+                                if (row.RowNum == rowNum)
                                 {
-                                    row.PointList.Insert(num2, point);
+                                    row.PointList.Insert(pointNum, point);
                                 }
                             }
                         }
@@ -363,18 +362,17 @@ namespace 钢筋检测分析软件
                         }
                         else if (this.selectedTypeName == this.planeNodeName)
                         {
-                            string sgl = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
-                            string[] str = sgl.Split('-');
+                            string pointLabel = this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString();
+                            string[] str = pointLabel.Split('-');
                             char[] chars = str[0].ToCharArray();
-                            int num1;
-                            int num2 = Convert.ToInt32(str[1])-1;
-                            num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
+                            int pointNum = Convert.ToInt32(str[1])-1;
+                            int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowList)
                             {
-                                if (row.RowNum == num1)
+                                if (row.RowNum == rowNum)
                                 {
-                                    row.PointList.Insert(num2, point);
+                                    row.PointList.Insert(pointNum, point);
                                 }
                             }
                         }
@@ -401,7 +399,7 @@ namespace 钢筋检测分析软件
                     // The Y tab supports inserts only for grid, image and plane records. Other
                     // types return without redrawing.
                     int n = this.dataGridViewY.CurrentCell.RowIndex;
-                    modif.GetValueToTextBox(
+                    modif.SetTextBoxValues(
                         this.dataGridViewY.Rows[n].Cells[this.ColumnThickY.Name].Value.ToString(),
                         this.dataGridViewY.Rows[n].Cells[this.ColumnPositionY.Name].Value.ToString());
 
@@ -431,12 +429,11 @@ namespace 钢筋检测分析软件
                             // The label is parsed in the same way as on the X tab: the digits
                             // after the letter before '-' give the 1-based row, and the part
                             // after '-' gives the 1-based point.
-                            string sgl = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
-                            string[] str = sgl.Split('-');
+                            string pointLabel = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
+                            string[] str = pointLabel.Split('-');
                             char[] chars = str[0].ToCharArray();
-                            int rowNum;
                             int pointNum = Convert.ToInt32(str[1])-1;
-                            rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
+                            int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                             foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowListY)
                             {
@@ -451,12 +448,11 @@ namespace 钢筋检测分析软件
                         }
                         else if (this.selectedTypeName == this.planeNodeName)
                         {
-                            string sgl = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
-                            string[] str = sgl.Split('-');
+                            string pointLabel = this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString();
+                            string[] str = pointLabel.Split('-');
                             char[] chars = str[0].ToCharArray();
-                            int rowNum;
                             int pointNum = Convert.ToInt32(str[1]) - 1;
-                            rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
+                            int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
 
                             foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowListY)
                             {
@@ -489,9 +485,9 @@ namespace 钢筋检测分析软件
         private void 插入测点下NToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ModifyValues modif = new ModifyValues();
-            modif.Icon = 钢筋检测分析软件.Properties.Resources.underAdd;
+            modif.Icon = Properties.Resources.underAdd;
             modif.Text = "插入数据(下)";
-            modif.Location = GetDataGridViewLocation();
+            modif.Location = GetEditDialogLocation();
 
             // Insert-below places the point at n + 1. With no row selected it inserts at index 0
             // instead, and the dialog is pre-filled with "30" in both boxes.
@@ -504,29 +500,29 @@ namespace 钢筋检测分析软件
                     n = this.dataGridViewX.CurrentCell.RowIndex;
                     if (this.selectedTypeName == this.jgjNodeName)
                     {
-                        modif.SetLableText("厚度(1-1):", "厚度(1-2):");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("厚度(1-1):", "厚度(1-2):");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick1.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick2.Name].Value.ToString());
                     }
                     else if (this.selectedTypeName == this.thickNodeName)
                     {
-                        modif.SetLableText("厚度(mm)", "厚度(mm)");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("厚度(mm)", "厚度(mm)");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
                         modif.VisibleSecondLineWidget(false);
                     }
                     else if (this.selectedTypeName == this.diamNodeName)
                     {
-                        modif.SetLableText("直径(mm)", "厚度(mm)");
-                        modif.GetValueToTextBox(
+                        modif.SetLabelText("直径(mm)", "厚度(mm)");
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnDiam.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString());
                     }
                     else
                     {
-                        modif.GetValueToTextBox(
+                        modif.SetTextBoxValues(
                             this.dataGridViewX.Rows[n].Cells[this.ColumnThick.Name].Value.ToString(),
                             this.dataGridViewX.Rows[n].Cells[this.ColumnPosition.Name].Value.ToString());
                     }
@@ -539,7 +535,7 @@ namespace 钢筋检测分析软件
                     // n stays 0 here so that PointNum and the image/plane label lookups below have
                     // an index to use; an empty table has no label to look up.
                     n = 0;
-                    modif.GetValueToTextBox("30", "30");
+                    modif.SetTextBoxValues("30", "30");
                     insertIndex = 0;
                 }
 
@@ -598,18 +594,17 @@ namespace 钢筋检测分析软件
                         // In row-based records the point goes after the labelled one, at point
                         // index + 1. For example, "x2-5" inserts at index 5 of row 1. An empty
                         // table has no label, and "X1-0" puts the first point at index 0 of row 0.
-                        string sgl = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
-                        string[] str = sgl.Split('-');
+                        string pointLabel = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
+                        string[] str = pointLabel.Split('-');
                         char[] chars = str[0].ToCharArray();
-                        int num1;
-                        int num2 = Convert.ToInt32(str[1])-1;
-                        num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
+                        int pointNum = Convert.ToInt32(str[1])-1;
+                        int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                         foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowList)
                         {
-                            if (row.RowNum == num1)
+                            if (row.RowNum == rowNum)
                             {
-                                row.PointList.Insert(num2 + 1, point);
+                                row.PointList.Insert(pointNum + 1, point);
                             }
                         }
                     }
@@ -631,18 +626,17 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.planeNodeName)
                     {
-                        string sgl = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
-                        string[] str = sgl.Split('-');
+                        string pointLabel = this.dataGridViewX.Rows.Count > 0 ? this.dataGridViewX.Rows[n].Cells[this.ColumnNum.Name].Value.ToString() : "X1-0";
+                        string[] str = pointLabel.Split('-');
                         char[] chars = str[0].ToCharArray();
-                        int num1;
-                        int num2 = Convert.ToInt32(str[1])-1;
-                        num1 = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
+                        int pointNum = Convert.ToInt32(str[1])-1;
+                        int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1;
 
                         foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowList)
                         {
-                            if (row.RowNum == num1)
+                            if (row.RowNum == rowNum)
                             {
-                                row.PointList.Insert(num2 + 1, point);
+                                row.PointList.Insert(pointNum + 1, point);
                             }
                         }
                     }
@@ -667,7 +661,7 @@ namespace 钢筋检测分析软件
                 if (this.dataGridViewY.SelectedRows.Count > 0)
                 {
                     n = this.dataGridViewY.CurrentCell.RowIndex;
-                    modif.GetValueToTextBox(
+                    modif.SetTextBoxValues(
                         this.dataGridViewY.Rows[n].Cells[this.ColumnThickY.Name].Value.ToString(),
                         this.dataGridViewY.Rows[n].Cells[this.ColumnPositionY.Name].Value.ToString());
                     // For the Y table, the same below-the-selection rule applies, with index 0
@@ -677,7 +671,7 @@ namespace 钢筋检测分析软件
                 else
                 {
                     n = 0;
-                    modif.GetValueToTextBox("30", "30");
+                    modif.SetTextBoxValues("30", "30");
                     insertIndex = 0;
                 }
 
@@ -702,12 +696,11 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.imageNodeName)
                     {
-                        string sgl = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
-                        string[] str = sgl.Split('-');
+                        string pointLabel = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
+                        string[] str = pointLabel.Split('-');
                         char[] chars = str[0].ToCharArray();
-                        int rowNum;
                         int pointNum = Convert.ToInt32(str[1])-1;
-                        rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1 ;
+                        int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1))-1 ;
 
                         foreach (PointsRowImage row in PublicData.listDataImage[this.selectedIndex].PointsRowListY)
                         {
@@ -721,12 +714,11 @@ namespace 钢筋检测分析软件
                     }
                     else if (this.selectedTypeName == this.planeNodeName)
                     {
-                        string sgl = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
-                        string[] str = sgl.Split('-');
+                        string pointLabel = this.dataGridViewY.Rows.Count > 0 ? this.dataGridViewY.Rows[n].Cells[this.ColumnNumY.Name].Value.ToString() : "Y1-0";
+                        string[] str = pointLabel.Split('-');
                         char[] chars = str[0].ToCharArray();
-                        int rowNum;
                         int pointNum = Convert.ToInt32(str[1])-1;
-                        rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
+                        int rowNum = Convert.ToInt32(new string(chars, 1, chars.Length - 1)) - 1;
 
                         foreach (PointsRowImage row in PublicData.listDataPlane[this.selectedIndex].PointsRowListY)
                         {

@@ -501,8 +501,8 @@ namespace 钢筋检测分析软件
                 else if (selectedTypeName == imageNodeName)
                 {
                     // The second-to-last argument passes Area_Id + 2 to the drawing routine. The
-                    // final 1 selects the X direction, while 2 selects Y and 0 selects both.
-                    DrawProfileMap.DrawTopViewFromPoints(this.tabPageXImage, PublicData.listDataImage[selectedIndex].PointsRowList, PublicData.listDataImage[selectedIndex].Area_Id + 2, 1);
+                    // last one selects the X direction, as VerticalRebar selects Y and AllTwo both.
+                    DrawProfileMap.DrawTopViewFromPoints(this.tabPageXImage, PublicData.listDataImage[selectedIndex].PointsRowList, PublicData.listDataImage[selectedIndex].Area_Id + 2, (int)eReinforceDirect.HorizontalRebar);
                 }
                 else if (selectedTypeName == thickNodeName)
                 {
@@ -518,7 +518,7 @@ namespace 钢筋检测分析软件
                 }
                 else if (selectedTypeName == planeNodeName)
                 {
-                    DrawProfileMap.DrawTopViewFromPoints(this.tabPageXImage, PublicData.listDataPlane[selectedIndex].PointsRowList, PublicData.listDataPlane[selectedIndex].Area_Id + 2, 1);
+                    DrawProfileMap.DrawTopViewFromPoints(this.tabPageXImage, PublicData.listDataPlane[selectedIndex].PointsRowList, PublicData.listDataPlane[selectedIndex].Area_Id + 2, (int)eReinforceDirect.HorizontalRebar);
                 }
             }
             catch (Exception ex) { }
@@ -542,7 +542,7 @@ namespace 钢筋检测分析软件
                 {
                     if (PublicData.listDataImage.Count > 0)
                     {
-                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageYImage, PublicData.listDataImage[selectedIndex].PointsRowListY, PublicData.listDataImage[selectedIndex].Area_Id + 2, 2);
+                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageYImage, PublicData.listDataImage[selectedIndex].PointsRowListY, PublicData.listDataImage[selectedIndex].Area_Id + 2, (int)eReinforceDirect.VerticalRebar);
                     }
                 }
                 // This is a separate if chain, not a continuation of the one above. It lets the
@@ -558,7 +558,7 @@ namespace 钢筋检测分析软件
                 {
                     if (PublicData.listDataPlane.Count > 0)
                     {
-                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageYImage, PublicData.listDataPlane[selectedIndex].PointsRowListY, PublicData.listDataPlane[selectedIndex].Area_Id + 2, 2);
+                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageYImage, PublicData.listDataPlane[selectedIndex].PointsRowListY, PublicData.listDataPlane[selectedIndex].Area_Id + 2, (int)eReinforceDirect.VerticalRebar);
                     }
                 }
             }
@@ -567,7 +567,7 @@ namespace 钢筋检测分析软件
 
         /// <summary>
         /// Combined chart. Image and plane modes join the X rows and Y rows into one list and draw
-        /// both directions (mode 0). Grid mode uses the grid map with FinalPosition.
+        /// both directions (AllTwo). Grid mode uses the grid map with FinalPosition.
         /// </summary>
         private void tabPageImage_Paint(object sender, PaintEventArgs e)
         {
@@ -580,7 +580,7 @@ namespace 钢筋检测分析软件
                         // Concat builds a new list, so the stored PointsRowList and PointsRowListY
                         // are not changed.
                         List<PointsRowImage> prlist = PublicData.listDataImage[selectedIndex].PointsRowList.Concat(PublicData.listDataImage[selectedIndex].PointsRowListY).ToList(); //两个list连接起来
-                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageImage, prlist, PublicData.listDataImage[selectedIndex].Area_Id + 2, 0);
+                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageImage, prlist, PublicData.listDataImage[selectedIndex].Area_Id + 2, (int)eReinforceDirect.AllTwo);
                     }
                 }
                 else if (selectedTypeName == gridNodeName)
@@ -599,7 +599,7 @@ namespace 钢筋检测分析软件
                     if (PublicData.listDataPlane.Count > 0)
                     {
                         List<PointsRowImage> prlist = PublicData.listDataPlane[selectedIndex].PointsRowList.Concat(PublicData.listDataPlane[selectedIndex].PointsRowListY).ToList(); //两个list连接起来
-                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageImage, prlist, PublicData.listDataPlane[selectedIndex].Area_Id + 2, 0);
+                        DrawProfileMap.DrawTopViewFromPoints(this.tabPageImage, prlist, PublicData.listDataPlane[selectedIndex].Area_Id + 2, (int)eReinforceDirect.AllTwo);
                     }
                 }
             }
@@ -646,7 +646,7 @@ namespace 钢筋检测分析软件
         /// is a fixed vertical offset in pixels. These client-area values of the form are turned
         /// into screen coordinates for the dialog's Location.
         /// </summary>
-        private Point GetDataGridViewLocation()
+        private Point GetEditDialogLocation()
         {
             int x = spContFull.SplitterDistance+spContFull.SplitterWidth+ dataGridViewX.Width;
             int y = spContFull.Location.Y + spContMain.SplitterDistance + spContMain.SplitterWidth + 50;
@@ -663,9 +663,9 @@ namespace 钢筋检测分析软件
             if (e.RowIndex >= 0 && dataGridViewX.SelectedRows.Count > 0)
             {
                 ModifyValues mv = new ModifyValues();
-                mv.Icon = 钢筋检测分析软件.Properties.Resources.edit_i;
+                mv.Icon = Properties.Resources.edit_i;
                 mv.Text = "修改数据";
-                mv.Location = GetDataGridViewLocation();
+                mv.Location = GetEditDialogLocation();
                 // ModifySelectPoint shows the dialog, applies the edit and returns the row that
                 // was edited. That row is selected again after the refresh, because ShowSelectData
                 // rebuilds the grid rows.
@@ -689,20 +689,19 @@ namespace 钢筋检测分析软件
             if (e.RowIndex >= 0)
             {
                 ModifyValues mv = new ModifyValues();
-                mv.Icon = 钢筋检测分析软件.Properties.Resources.edit_i;
+                mv.Icon = Properties.Resources.edit_i;
                 mv.Text = "修改数据";
-                mv.Location = GetDataGridViewLocation();
+                mv.Location = GetEditDialogLocation();
                 // The row is taken from CurrentCell rather than from e.RowIndex. The two agree
                 // after a click, because the click sets the current cell.
                 int indexRow = dataGridViewY.CurrentCell.RowIndex;
 
                 // Value.ToString() throws if the cell is empty (null). Both columns must be filled
                 // for the dialog to open.
-                mv.GetValueToTextBox(dataGridViewY.Rows[indexRow].Cells["ColumnThickY"].Value.ToString(), dataGridViewY.Rows[indexRow].Cells["ColumnPositionY"].Value.ToString());
-                DialogResult dr = mv.ShowDialog();
+                mv.SetTextBoxValues(dataGridViewY.Rows[indexRow].Cells["ColumnThickY"].Value.ToString(), dataGridViewY.Rows[indexRow].Cells["ColumnPositionY"].Value.ToString());
                 // Edits apply only when the dialog returns OK. A cancel still refreshes the
                 // display and reselects the row.
-                if (dr == DialogResult.OK)
+                if (mv.ShowDialog() == DialogResult.OK)
                 {
                     if (selectedTypeName == gridNodeName)
                     {

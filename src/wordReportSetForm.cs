@@ -108,7 +108,7 @@ namespace 钢筋检测分析软件
         {
             WriteRecord(doc, di, headPoint, PointRows(di.PointsRowList.SelectMany(r => r.PointList).ToList()), PointRows(di.PointsRowListY.SelectMany(r => r.PointList).ToList()));
             string bmpPath = Path.Combine(Path.GetTempPath(), "topView.bmp");
-            DrawProfileMap.SaveTopViewToBmp(di.PointsRowList.Concat(di.PointsRowListY).ToList(), di.Area_Id + 2, 0, bmpPath);
+            DrawProfileMap.SaveTopViewToBmp(di.PointsRowList.Concat(di.PointsRowListY).ToList(), di.Area_Id + 2, (int)eReinforceDirect.AllTwo, bmpPath);
             AddParagraph(doc, "俯视图");
             doc.InlineShapes.AddPicture(bmpPath, doc.Paragraphs.Last.Range);
             doc.Paragraphs.Last.Range.InsertParagraphAfter();
