@@ -7,7 +7,7 @@ namespace 钢筋检测分析软件
     public  class DrawImagePoint
     {
         private int _thick;
-        private int _postion;
+        private int _position;
         private Point _point;
 
         public int Thick
@@ -23,16 +23,16 @@ namespace 钢筋检测分析软件
             }
         }
 
-        public int Postion
+        public int Position
         {
             get
             {
-                return _postion;
+                return _position;
             }
 
             set
             {
-                _postion = value;
+                _position = value;
             }
         }
 

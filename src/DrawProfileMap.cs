@@ -92,8 +92,7 @@ namespace 钢筋检测分析软件
             }
             Pen dashedPen = new Pen(Brushes.LimeGreen, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             double iy = 4;    //横坐标轴上划分（iy+1）份
 
             for (int i = 0; i <= iy; i++)
@@ -130,7 +129,7 @@ namespace 钢筋检测分析软件
             // pointList must not be empty, or the last-element index throws. Scans up to 1000 mm
             // use a fixed 1000 mm axis. Longer scans make the last position fill the width, with a
             // tick every 100 mm. Example: 2500 mm gives dx = 833/2500 and 25 ticks.
-            if (!(pointList[count - 1].Position > 1000))
+            if (pointList[count - 1].Position <= 1000)
             {
                 // Default width 883 minus 50 gives 833 px per 1000 mm, about 0.833 px/mm.
                 dx = (recBlank_Width - paddingLeft) / 1000.0;
@@ -279,8 +278,7 @@ namespace 钢筋检测分析软件
             }
             Pen dashedPen = new Pen(Brushes.LimeGreen, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             double iy = 4;    //横坐标轴上划分（iy+1）份
 
             for (int i = 0; i <= iy; i++)
@@ -314,7 +312,7 @@ namespace 钢筋检测分析软件
 
             // Up to 10 points use a fixed 10-slot axis. With more, a slot is 833/Count px, so the
             // ticks 0..Count always span the width. Example: 20 points give 41.65 px per slot.
-            if (!(pointList.Count > 10))
+            if (pointList.Count <= 10)
             {
                 dis = 10;
                 dx = (recBlank_Width - paddingLeft) / 1000.0;
@@ -322,7 +320,7 @@ namespace 钢筋检测分析软件
             else
             {
                 dis = pointList.Count;
-                dx = (recBlank_Width - paddingLeft) * 1.0 / 1000.0 / dis * 10;
+                dx = (recBlank_Width - paddingLeft) / 1000.0 / dis * 10;
 
             }
             format.Alignment = StringAlignment.Center;
@@ -373,8 +371,8 @@ namespace 钢筋检测分析软件
         /// <param name="page"></param>
         /// <param name="pointListX"></param>
         /// <param name="pointListY"></param>
-        /// <param name="pos"></param>
-        public static void DrawGridMapFromPoint(TabPage page, List<PointInfo> pointListX, List<PointInfo> pointListY, int pos)
+        /// <param name="finalPosition"></param>
+        public static void DrawGridMapFromPoint(TabPage page, List<PointInfo> pointListX, List<PointInfo> pointListY, int finalPosition)
         {
             int width = 923;  //标签页大小（要绘制图片页上的标签页大小）：923*545
             int height = 545;
@@ -397,7 +395,7 @@ namespace 钢筋检测分析软件
             Bitmap map = new Bitmap(recBlank_Width + tuli, recBlank_Height + tuli);
             Graphics g = Graphics.FromImage(map);
             g.Clear(Color.White);
-            g.TranslateTransform(page.AutoScrollPosition.X, (float)page.AutoScrollPosition.Y);
+            g.TranslateTransform(page.AutoScrollPosition.X, page.AutoScrollPosition.Y);
             page.AutoScrollMinSize = new Size(width, height);
             g.SmoothingMode = SmoothingMode.AntiAlias;
             //绘制坐标轴
@@ -432,16 +430,16 @@ namespace 钢筋检测分析软件
             }
             else
             {
-                if (!(pointListX[countX - 1].Position > 1000))
+                if (pointListX[countX - 1].Position <= 1000)
                 {
                     dX = (recBlank_Width - paddingLeft) / 1000.0;
                     dis = 10;
                 }
                 else
                 {
-                    // For runs over 1000 mm, pos sets how many mm fill the width. The number of
+                    // For runs over 1000 mm, finalPosition sets how many mm fill the width. The number of
                     // ticks still comes from the last X position.
-                    dX = (recBlank_Width - paddingLeft) * 1.0 / pos;
+                    dX = (recBlank_Width - paddingLeft) * 1.0 / finalPosition;
                     dis = pointListX[countX - 1].Position / 100;
                 }
             }
@@ -453,8 +451,7 @@ namespace 钢筋检测分析软件
             format.FormatFlags = StringFormatFlags.NoWrap;
             Pen dashedPen = new Pen(Brushes.LightGray, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             for (int i = 0; i <= dis; i++)
             {
                 p1 = new Point(Convert.ToInt32(i * 100 * dX + paddingLeft), paddingup - 5);
@@ -482,7 +479,7 @@ namespace 钢筋检测分析软件
             }
             else
             {
-                if (!(pointListY[countY - 1].Position > 1000))
+                if (pointListY[countY - 1].Position <= 1000)
                 {
                     dY = (recBlank_Height - paddingup) / 1000.0;
                     dis = 10;
@@ -654,7 +651,7 @@ namespace 钢筋检测分析软件
         /// <param name="page">绘制的底图</param>
         /// <param name="ptRowList">绘制图片的模型数据</param>
         /// <param name="rowCount">行数</param>
-        public static void DrawTopViewFromPoints(TabPage page, List<PointsRowImage> ptRowList, int rowCount, int flag)
+        public static void DrawTopViewFromPoints(TabPage page, List<PointsRowImage> ptRowList, int rowCount, int reinforceDirect)
         {
             int width = 923;  //标签页大小（要绘制图片页上的标签页大小）：923*545
             int height = 545;
@@ -696,8 +693,7 @@ namespace 钢筋检测分析软件
             g.DrawString("Y方向位置(mm)", new Font("宋体", 11, FontStyle.Bold), Brushes.DodgerBlue, new Point(3, recBlank_Height + 20), format);
             Pen dashedPen = new Pen(Brushes.LightGray, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             //绘制坐标轴刻度和网格
             //绘制横坐标
             double dx = (recBlank_Width - paddingLeft) / 1000.0;      //取1000mm
@@ -760,15 +756,13 @@ namespace 钢筋检测分析软件
                     if (row.DrawPtList.Count > col && row.Direct == (int)(eRowDriect.Horizontal))
                         //如果是横看
                     {
-                        Point p = new Point(); p.X = row.DrawPtList[col].Point.X; p.Y = row.DrawPtList[col].Point.Y;
-                        hozPointList.Add(p);
+                        hozPointList.Add(row.DrawPtList[col].Point);
                         hozThickList.Add(row.DrawPtList[col].Thick);
                     }
                     if (row.DrawPtList.Count > col && row.Direct == (int)(eRowDriect.Vertical))
                     //如果是纵看
                     {
-                        Point p = new Point(); p.X = row.DrawPtList[col].Point.X; p.Y = row.DrawPtList[col].Point.Y;
-                        vertPointList.Add(p);
+                        vertPointList.Add(row.DrawPtList[col].Point);
                         vertThickList.Add(row.DrawPtList[col].Thick);
                     }
                 }
@@ -778,7 +772,7 @@ namespace 钢筋检测分析软件
                 // Points from vertical runs are fitted with GetLinePoints. Points from horizontal
                 // runs use LeastSquare2 below, which solves for X in terms of Y.
                 ps = GetLinePoints(vertPointList);
-                if (flag == (int)(eReinforceDirect.VerticalRebar) || flag == (int)(eReinforceDirect.AllTwo))
+                if (reinforceDirect == (int)(eReinforceDirect.VerticalRebar) || reinforceDirect == (int)(eReinforceDirect.AllTwo))
                 {
                     // Skip the line when the fit returned the (0,0)-(0,0) "no line" pair. Points
                     // are still drawn.
@@ -802,7 +796,7 @@ namespace 钢筋检测分析软件
                 ps = LeastSquare2(hozPointList);
                 // Gray lines for horizontal runs are shown only for HorizontalRebar or AllTwo.
                 // Blue lines for vertical runs are shown only for VerticalRebar or AllTwo.
-                if (flag == (int)(eReinforceDirect.HorizontalRebar) || flag == (int)(eReinforceDirect.AllTwo))
+                if (reinforceDirect == (int)(eReinforceDirect.HorizontalRebar) || reinforceDirect == (int)(eReinforceDirect.AllTwo))
                 {
                     // (0,0)-(0,0) means no fit, so the line is left out.
                     if ((ps[0].X != 0 || ps[0].Y != 0 || ps[1].X != 0 || ps[1].Y != 0))
@@ -843,41 +837,41 @@ namespace 钢筋检测分析软件
                 return drawPtRowList;
             foreach (PointsRowImage row in ptRowList)
             {
-                DrawImagePointRow drawPtROw = new DrawImagePointRow();
-                drawPtROw.RowNum = row.RowNum; drawPtROw.RowfinalPos = row.RowfinalPos; drawPtROw.RowPointsCnt = row.RowPointsCnt;
-                drawPtROw.DrawPtList = new List<DrawImagePoint>();
+                DrawImagePointRow drawPtRow = new DrawImagePointRow();
+                drawPtRow.RowNum = row.RowNum; drawPtRow.RowfinalPos = row.RowfinalPos; drawPtRow.RowPointsCnt = row.RowPointsCnt;
+                drawPtRow.DrawPtList = new List<DrawImagePoint>();
                 // Rows 0 to rowCnt-1 are horizontal runs. Each point's X is its scan position, and
                 // Y is the middle of the row's band in a 1000 mm square. Example: rowCnt 4 and
                 // RowNum 1 give Y = 1.5 * 250 = 375. rowCnt must not be 0, or the integer division
                 // throws.
                 if (row.RowNum / rowCnt == 0)                                                     //横排
                 {
-                    drawPtROw.Direct = (int)(eRowDriect.Horizontal);
+                    drawPtRow.Direct = (int)(eRowDriect.Horizontal);
                     foreach (PointInfo pt in row.PointList)
                     {
                         DrawImagePoint drawPt = new DrawImagePoint();
-                        drawPt.Thick = pt.Thick; drawPt.Postion = pt.Position;
+                        drawPt.Thick = pt.Thick; drawPt.Position = pt.Position;
                         Point p = new Point(); p.X = pt.Position; p.Y = (int)((row.RowNum + 0.5) * (1000.0 / rowCnt));
                         drawPt.Point = p;
-                        drawPtROw.DrawPtList.Add(drawPt);
+                        drawPtRow.DrawPtList.Add(drawPt);
                     }
 
                 }
                 else if (row.RowNum / rowCnt == 1)                                                         //竖排
                 {
-                    drawPtROw.Direct = (int)(eRowDriect.Vertical);
+                    drawPtRow.Direct = (int)(eRowDriect.Vertical);
                     foreach (PointInfo pt in row.PointList)
                     {
                         DrawImagePoint drawPt = new DrawImagePoint();
-                        drawPt.Thick = pt.Thick; drawPt.Postion = pt.Position;
+                        drawPt.Thick = pt.Thick; drawPt.Position = pt.Position;
                         Point p = new Point(); p.X = (int)((row.RowNum % rowCnt + 0.5) * (1000.0 / rowCnt)); p.Y = pt.Position;
                         drawPt.Point = p;
-                        drawPtROw.DrawPtList.Add(drawPt);
+                        drawPtRow.DrawPtList.Add(drawPt);
                     }
                 }
                 // A row numbered 2*rowCnt or higher is still added, but with an empty point list
                 // and Direct left at its default. The collecting loops then pass over it.
-                drawPtRowList.Add(drawPtROw);
+                drawPtRowList.Add(drawPtRow);
             }
             return drawPtRowList;
         }
@@ -897,18 +891,18 @@ namespace 钢筋检测分析软件
 
             int i;
             float A, B;
-            float xsum = 0.0f, x2sum = 0.0f, ysum = 0.0f, xysum = 0.0f;
+            float xsum = 0.0f, y2sum = 0.0f, ysum = 0.0f, xysum = 0.0f;
             for (i = 0; i < lp.Count; i++)
             {
-                // The fit regresses X on Y, not Y on X: x2sum collects Y squared, so the line
+                // The fit regresses X on Y, not Y on X: y2sum collects Y squared, so the line
                 // found is X = A*Y + B. Example: points (100,0) and (300,1000) give A = 0.2 and B
                 // = 100, so the ends are (100,0) and (300,1000).
-                ysum = ysum + lp[i].Y; x2sum = x2sum + (lp[i].Y) * (lp[i].Y);
+                ysum = ysum + lp[i].Y; y2sum = y2sum + (lp[i].Y) * (lp[i].Y);
                 xsum = xsum + lp[i].X; xysum = xysum + (lp[i].X) * (lp[i].Y);
             }
             //根据公式计算A和B   
             //首先可以算x=0处    
-            if (lp.Count * x2sum - ysum * ysum == 0)          //求还说明闯线垂直  
+            if (lp.Count * y2sum - ysum * ysum == 0)          //求还说明闯线垂直  
             {
                 p[0].X = 0; p[0].Y = lp[0].Y;
                 p[1].X = 1000; p[1].Y = lp[0].Y;
@@ -925,8 +919,8 @@ namespace 钢筋检测分析软件
 
             // Both coefficients share one denominator, which the check above has already shown to
             // be nonzero.
-            A = (lp.Count * xysum - xsum * ysum) / (lp.Count * x2sum - ysum * ysum);
-            B = (x2sum * xsum - ysum * xysum) / (lp.Count * x2sum - ysum * ysum);
+            A = (lp.Count * xysum - xsum * ysum) / (lp.Count * y2sum - ysum * ysum);
+            B = (y2sum * xsum - ysum * xysum) / (lp.Count * y2sum - ysum * ysum);
             // The fitted line is clipped to the 0..1000 mm square by testing where it meets each
             // edge. The first edge hit in range becomes p[0], and a later edge becomes p[1]. If no
             // pair is found, one or both ends stay at (0,0).
@@ -1055,7 +1049,7 @@ namespace 钢筋检测分析软件
         /// <param name="ptRowList">绘制图片的模型数据</param>
         /// <param name="rowCount">行数</param>
         /// <param name="savePath">保存路径加名称</param>
-        public static void SaveTopViewToBmp(List<PointsRowImage> ptRowList, int rowCount, int flag, string savePath)
+        public static void SaveTopViewToBmp(List<PointsRowImage> ptRowList, int rowCount, int reinforceDirect, string savePath)
         {
             int width = 923;  //标签页大小（要绘制图片页上的标签页大小）：923*545
             int height = 545;
@@ -1087,8 +1081,7 @@ namespace 钢筋检测分析软件
             g.DrawString("Y方向位置(mm)", new Font("宋体", 11, FontStyle.Bold), Brushes.DodgerBlue, new Point(3, recBlank_Height + 20), format);
             Pen dashedPen = new Pen(Brushes.LightGray, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             //绘制坐标轴刻度和网格
             //绘制横坐标
             double dx = (recBlank_Width - paddingLeft) / 1000.0;      //取1000mm
@@ -1147,15 +1140,13 @@ namespace 钢筋检测分析软件
                     if (row.DrawPtList.Count > col && row.Direct == (int)(eRowDriect.Horizontal))
                     //如果是横看
                     {
-                        Point p = new Point(); p.X = row.DrawPtList[col].Point.X; p.Y = row.DrawPtList[col].Point.Y;
-                        hozPointList.Add(p);
+                        hozPointList.Add(row.DrawPtList[col].Point);
                         hozThickList.Add(row.DrawPtList[col].Thick);
                     }
                     if (row.DrawPtList.Count > col && row.Direct == (int)(eRowDriect.Vertical))
                     //如果是纵看
                     {
-                        Point p = new Point(); p.X = row.DrawPtList[col].Point.X; p.Y = row.DrawPtList[col].Point.Y;
-                        vertPointList.Add(p);
+                        vertPointList.Add(row.DrawPtList[col].Point);
                         vertThickList.Add(row.DrawPtList[col].Thick);
                     }
                 }
@@ -1166,7 +1157,7 @@ namespace 钢筋检测分析软件
                 // Same grouping and fitting as DrawTopViewFromPoints. Keep the two in step so the
                 // saved file matches the screen.
                 ps = GetLinePoints(vertPointList);
-                if (flag == (int)(eReinforceDirect.VerticalRebar) || flag == (int)(eReinforceDirect.AllTwo))
+                if (reinforceDirect == (int)(eReinforceDirect.VerticalRebar) || reinforceDirect == (int)(eReinforceDirect.AllTwo))
                 {
                     if ((ps[0].X != 0 || ps[0].Y != 0 || ps[1].X != 0 || ps[1].Y != 0))
                     {
@@ -1184,8 +1175,8 @@ namespace 钢筋检测分析软件
                 }
                 //纵向
                 ps = LeastSquare2(hozPointList);
-                // Flag filter as on screen: gray lines for HorizontalRebar or AllTwo.
-                if (flag == (int)(eReinforceDirect.HorizontalRebar) || flag == (int)(eReinforceDirect.AllTwo))
+                // Direction filter as on screen: gray lines for HorizontalRebar or AllTwo.
+                if (reinforceDirect == (int)(eReinforceDirect.HorizontalRebar) || reinforceDirect == (int)(eReinforceDirect.AllTwo))
                 {
                     if ((ps[0].X != 0 || ps[0].Y != 0 || ps[1].X != 0 || ps[1].Y != 0))
                     {
@@ -1279,8 +1270,7 @@ namespace 钢筋检测分析软件
             }
             Pen dashedPen = new Pen(Brushes.LimeGreen, 1);
             dashedPen.DashStyle = DashStyle.Custom;
-            float[] array = { 5, 5 };
-            dashedPen.DashPattern = array;
+            dashedPen.DashPattern = new float[] { 5, 5 };
             double iy = 4;    //横坐标轴上划分（iy+1）份
 
             for (int i = 0; i <= iy; i++)
@@ -1311,7 +1301,7 @@ namespace 钢筋检测分析软件
             int dis;
             // Same slot layout as DrawJGJMapFromPoint: 10 slots, or one per point when there are
             // more than 10.
-            if (!(pointList.Count > 10))
+            if (pointList.Count <= 10)
             {
                 dis = 10;
                 dx = (recBlank_Width - paddingLeft) / 1000.0;
@@ -1319,7 +1309,7 @@ namespace 钢筋检测分析软件
             else
             {
                 dis = pointList.Count;
-                dx = (recBlank_Width - paddingLeft) * 1.0 / 1000.0 / dis * 10;
+                dx = (recBlank_Width - paddingLeft) / 1000.0 / dis * 10;
             }
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
