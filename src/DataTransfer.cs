@@ -129,11 +129,11 @@ namespace 钢筋检测分析软件
                     // Clock packet: ASCII "time", the 4-byte timestamp in machine byte order, then
                     // CR LF, 10 bytes in all. On a little-endian machine a timestamp of 0x01020304
                     // goes out as 74 69 6D 65 04 03 02 01 0D 0A.
-                    List<byte> listPakage = new List<byte>();
-                    listPakage.AddRange(Encoding.Default.GetBytes("time"));
-                    listPakage.AddRange(BitConverter.GetBytes(ts));
-                    listPakage.AddRange(Encoding.Default.GetBytes("\r\n"));
-                    serial.Write(listPakage.ToArray(), 0, listPakage.Count);
+                    List<byte> listPackage = new List<byte>();
+                    listPackage.AddRange(Encoding.Default.GetBytes("time"));
+                    listPackage.AddRange(BitConverter.GetBytes(ts));
+                    listPackage.AddRange(Encoding.Default.GetBytes("\r\n"));
+                    serial.Write(listPackage.ToArray(), 0, listPackage.Count);
                 }
             }
             catch (Exception ex)
@@ -153,8 +153,7 @@ namespace 钢筋检测分析软件
             // transfer comes in over many calls. Each chunk is read here and handed to the UI
             // thread, which shows the progress text, appends the chunk to PublicData.listByteData
             // and retries parsing. BeginInvoke does not wait, so the port can be closed there.
-            int n = serial.BytesToRead;
-            byte[] dataByte = new byte[n];
+            byte[] dataByte = new byte[serial.BytesToRead];
             serial.Read(dataByte, 0, dataByte.Length);
             BeginInvoke(new MethodInvoker(delegate
             {
@@ -271,7 +270,7 @@ namespace 钢筋检测分析软件
                     ushort viaType = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止位置
-                    data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                    data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止时间
                     int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -312,9 +311,9 @@ namespace 钢筋检测分析软件
                     ushort gain = viewByte[pos];
                     pos++;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
+                    ushort rebarType = viewByte[pos];
                     // Only 0 gives 螺纹钢; every other value is treated as 圆钢.
-                    if (redType == 0x00)
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -376,7 +375,7 @@ namespace 钢筋检测分析软件
                     ushort viaType = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止位置
-                    data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                    data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止时间
                     int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -415,8 +414,8 @@ namespace 钢筋检测分析软件
                     ushort gain = viewByte[pos];
                     pos++;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
-                    if (redType == 0x00)
+                    ushort rebarType = viewByte[pos];
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -511,8 +510,8 @@ namespace 钢筋检测分析软件
                     ushort freqIndex = viewByte[pos];
                     pos++;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
-                    if (redType == 0x00)
+                    ushort rebarType = viewByte[pos];
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -634,8 +633,8 @@ namespace 钢筋检测分析软件
                     ushort gain = viewByte[pos];
                     pos++;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
-                    if (redType == 0x00)
+                    ushort rebarType = viewByte[pos];
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -695,7 +694,7 @@ namespace 钢筋检测分析软件
                     ushort viaType = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止位置
-                    data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                    data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                     pos += 2;
                     // 扫描终止时间
                     int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -734,8 +733,8 @@ namespace 钢筋检测分析软件
                     ushort gain = viewByte[pos];
                     pos++;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
-                    if (redType == 0x00)
+                    ushort rebarType = viewByte[pos];
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -865,8 +864,8 @@ namespace 钢筋检测分析软件
                     // the plane record, the byte is used as stored.
                     data.RowsCnt = (data.Area_Id + 2) * 2;
                     // 钢筋型号
-                    ushort redType = viewByte[pos];
-                    if (redType == 0x00)
+                    ushort rebarType = viewByte[pos];
+                    if (rebarType == 0x00)
                         data.RebarType = "螺纹钢";
                     else
                         data.RebarType = "圆钢";
@@ -983,15 +982,15 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "厚度测试";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
                                 // The two bytes after the component type are a building number and
                                 // a floor number. C# evaluates operands left to right, so in the
                                 // concatenation below the first pos++ reads the building and the
                                 // second reads the floor. For example, 3 and 12 give "楼号:3 楼层:12".
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1029,7 +1028,7 @@ namespace 钢筋检测分析软件
                                 ushort viaType = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止时间
                                 int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -1061,11 +1060,11 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "直径测试";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1100,7 +1099,7 @@ namespace 钢筋检测分析软件
                                 ushort viaType = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止时间
                                 int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -1139,11 +1138,11 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "单线测试";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1178,7 +1177,7 @@ namespace 钢筋检测分析软件
                                 ushort viaType = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止时间
                                 int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -1219,11 +1218,11 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "网格扫描";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1260,7 +1259,7 @@ namespace 钢筋检测分析软件
                                 data.SetThickY = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止位置 Y
                                 data.FinalPositionY = BitConverter.ToUInt16(viewByte, pos);
@@ -1332,11 +1331,11 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "剖面扫描";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1371,7 +1370,7 @@ namespace 钢筋检测分析软件
                                 ushort threshold = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止时间
                                 int wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -1413,11 +1412,11 @@ namespace 钢筋检测分析软件
                                 data.PointsCnt = PointsCnt;
                                 data.ScanType = "平面测试";
                                 // 构件类型 0--板   1--梁
-                                ushort type2 = viewByte[pos];
+                                ushort componentType = viewByte[pos];
                                 pos++;
-                                if (type2 == 0)
+                                if (componentType == 0)
                                     data.Type = "板";
-                                else if (type2 == 1)
+                                else if (componentType == 1)
                                     data.Type = "梁";
                                 // 属性
                                 data.Description = "楼号:" + viewByte[pos++] + " 楼层:" + viewByte[pos++];
@@ -1455,10 +1454,10 @@ namespace 钢筋检测分析软件
                                 data.SetThickY = viewByte[pos];
                                 pos++;
                                 // 扫描终止位置
-                                data.FinalPosition = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPosition = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止位置2
-                                data.FinalPositionY = (ushort)(BitConverter.ToUInt16(viewByte, pos));
+                                data.FinalPositionY = BitConverter.ToUInt16(viewByte, pos);
                                 pos += 2;
                                 // 扫描终止时间
                                 ushort wasteTime = BitConverter.ToUInt16(viewByte, pos);
@@ -1577,9 +1576,9 @@ namespace 钢筋检测分析软件
         {
             // WMI query on Win32_PnPEntity. The enum member's name is the class name used in the
             // query.
-            string[] portName = MulGetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name");
+            string[] deviceNames = MulGetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name");
             serialPortName = null;
-            foreach (var name in portName)
+            foreach (var name in deviceNames)
             {
                 // A device name must contain both CH340 and USB and be at least 23 characters
                 // long. If several devices match, the last one listed wins.
