@@ -13,28 +13,28 @@ namespace 钢筋检测分析软件
         [STAThread]
         static void Main(string[] args)
         {
-            string mutexName = string.Empty;
+            string commandLine = string.Empty;
 
-            PublicData.DoubleClickSptdFilePath = "";
+            PublicData.DoubleClickFilePath = "";
             // Arguments are rejoined with single spaces, so an unquoted path that was split at its
             // spaces still resolves to one file name.
             if (args != null && args.Length > 0)
             {
                 for (int i = 0; i < args.Length; i++)
                 {
-                    mutexName = mutexName + " " + args[i];
+                    commandLine = commandLine + " " + args[i];
                 }
-                mutexName = mutexName.Trim();
-                var fi = new FileInfo(mutexName);
+                commandLine = commandLine.Trim();
+                var fi = new FileInfo(commandLine);
                 // Text that names no existing file replaces PublicData.exeName instead of being
                 // opened.
                 if (fi.Exists)
                 {
-                    PublicData.DoubleClickSptdFilePath = fi.FullName;
+                    PublicData.DoubleClickFilePath = fi.FullName;
                 }
                 else
                 {
-                    PublicData.exeName = mutexName.Trim();
+                    PublicData.exeName = commandLine.Trim();
                 }
             }
 

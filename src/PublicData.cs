@@ -41,7 +41,7 @@ namespace 钢筋检测分析软件
         /// Main sets this before the form is created; it stays empty unless an existing file was
         /// passed.
         /// </summary>
-        public static string DoubleClickSptdFilePath;
+        public static string DoubleClickFilePath;
 
         /// <summary>
         /// An empty list returns 0 rather than throwing; a null list throws.

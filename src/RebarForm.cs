@@ -267,9 +267,9 @@ namespace 钢筋检测分析软件
             tabPageImage.Parent = null;
             InitDateTimePicker();
 
-            if (PublicData.DoubleClickSptdFilePath != "")//判断是否双击打开文件
+            if (PublicData.DoubleClickFilePath != "")//判断是否双击打开文件
             {
-                string path = PublicData.DoubleClickSptdFilePath;
+                string path = PublicData.DoubleClickFilePath;
                 if (ShowAllDataBin(path))
                     SaveHistoryAndInitSourceData(path);
             }

@@ -18,7 +18,7 @@ namespace 钢筋检测分析软件.Tests
         public EditTests()
         {
             Reset();
-            PublicData.DoubleClickSptdFilePath = "";
+            PublicData.DoubleClickFilePath = "";
             PublicData.offsetDataPath = Path.Combine(Path.GetTempPath(), "edit-no-offset.zdat");
             form = new RebarForm();
             form.autoCheckUrl = "http://127.0.0.1:1";

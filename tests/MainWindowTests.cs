@@ -50,14 +50,14 @@ namespace 钢筋检测分析软件.Tests
             PublicData.listDataProfileC = empty.ListProfileC;
             PublicData.listDataPlane = empty.ListPlane;
             ImportWordData.reportMode = 0;
-            PublicData.DoubleClickSptdFilePath = "";
+            PublicData.DoubleClickFilePath = "";
         }
 
         // ---- the program as started by Main, and the files it opens ----
 
         RebarForm Start(string file)
         {
-            PublicData.DoubleClickSptdFilePath = file ?? "";
+            PublicData.DoubleClickFilePath = file ?? "";
             RebarForm f = new RebarForm();
             f.autoCheckUrl = "http://127.0.0.1:1";
             f.menuPath = menu;

@@ -74,7 +74,7 @@ namespace 钢筋检测分析软件.Tests
             using (RebarForm form = new RebarForm())
             {
                 PublicData.offsetDataPath = path;
-                PublicData.DoubleClickSptdFilePath = "";
+                PublicData.DoubleClickFilePath = "";
                 form.Show();
                 TestUtil.Call(form, "ShowTreeViewData");
                 TextBox pass = TestUtil.Get<TextBox>(form, "txtPercentOfPass");
