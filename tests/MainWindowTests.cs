@@ -167,7 +167,9 @@ namespace 钢筋检测分析软件.Tests
         // Mono's file dialog opens in its last folder, or on the desktop, and warns when that folder is gone
         static IDisposable AnswerFileDialog(string path)
         {
-            return TestUtil.Answer(f => f.GetType().Name == "DialogForm" || f.GetType().Name == "MessageBoxForm", f =>
+            // once the file is chosen, later message boxes are the program's, left to the test's own answerer
+            bool chosen = false;
+            return TestUtil.Answer(f => f.GetType().Name == "DialogForm" || (f.GetType().Name == "MessageBoxForm" && !chosen), f =>
             {
                 if (f.GetType().Name == "MessageBoxForm")
                 {
@@ -176,6 +178,7 @@ namespace 钢筋检测分析软件.Tests
                 }
                 FileDialog d = TestUtil.Get<FileDialog>(f, "owner");
                 TestUtil.Get<ComboBox>(d, "fileNameComboBox").Text = path;
+                chosen = true;
                 TestUtil.Get<Button>(d, "openSaveButton").PerformClick();
             });
         }
